@@ -1,0 +1,9 @@
+using System;
+
+namespace 精算システム_公ます.Model.ViewModel.計算実行.タイプ.断面
+{
+    [Serializable]
+    public class アスコン等処分工 : 工種データ
+    {
+    }
+}

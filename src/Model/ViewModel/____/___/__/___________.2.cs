@@ -1,0 +1,8 @@
+using System;
+
+namespace 精算システム_公ます.Model.ViewModel.計算実行.タイプ.断面
+{
+    [Serializable]
+    public class 舗装版切断工_斜め切断 : 工種データ
+    { }
+}

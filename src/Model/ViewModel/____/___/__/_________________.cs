@@ -1,0 +1,9 @@
+using System;
+
+namespace 精算システム_公ます.Model.ViewModel.計算実行.タイプ.復旧
+{
+    [Serializable]
+    public class 影響範囲部_掘削工_路盤掘削_砕石 : 工種データ
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data.取付管断面
+{
+    public class L形側溝_計算諸元 : ブロック系断面Base
+    {
+    }
+}

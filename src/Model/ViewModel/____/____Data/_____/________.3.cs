@@ -1,0 +1,10 @@
+namespace 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data.取付管断面
+{
+    public class 植樹帯_計算諸元 : 取付管断面Base
+    {
+        /// <summary>
+        /// 客土厚
+        /// </summary>
+        public decimal 客土厚 { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace 精算システム_公ます.Model.EntityDataModel.Master
+{
+    public class 街きょEntityDataModel
+    {
+        public int ID { get; set; }
+        public string コード { get; set; }
+        public int ComboBoxCode { get; set; }
+        public string 名称 { get; set; }
+        public string タイプ { get; set; }
+        public decimal ブロック幅m { get; set; }
+        public decimal 後厚m { get; set; }
+        public decimal 前厚m { get; set; }
+        public decimal 基礎Co厚m { get; set; }
+        public decimal 砕石厚m { get; set; }
+        public decimal ブロック部Coこわし量m3_m { get; set; }
+        public string 材料単価コード { get; set; }
+        public string 舗装復旧工単価コード { get; set; }
+        public string 取外工単価コード { get; set; }
+        public string 再利用設置工単価コード { get; set; }
+    }
+}

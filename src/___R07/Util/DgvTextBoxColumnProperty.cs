@@ -1,0 +1,6 @@
+namespace 精算システム_公ます.Util.UI
+{
+    public class DgvTextBoxColumnProperty:DgvColumnProperty
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace 精算システム_公ます.Model.ExcelModel {
+
+	/// <summary>
+	/// このクラスを提供します。
+	/// </summary>
+	internal class BaseExcelModel {
+	}
+}

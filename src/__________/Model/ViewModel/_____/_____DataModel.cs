@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+namespace 精算システム_公ます.Model.ViewModel.集計表作成 {
+
+	/// <summary>
+	/// 集計表に表示するデータ
+	/// </summary>
+	public class 集計表作成DataModel {
+
+		public string Key {
+			get; set;
+		}
+
+		public string 単価コード {
+			get; set;
+		}
+
+		public string 単価区分 {
+			get; set;
+		}
+
+		public string 施工区分 {
+			get; set;
+		}
+
+		public string 工種 {
+			get; set;
+		}
+
+		public string 形状 {
+			get; set;
+		}
+
+		public string 単位 {
+			get; set;
+		}
+
+		public List<string> 数量 {
+			get; set;
+		}
+
+		public string 合計 {
+			get; set;
+		}
+
+		public string 清算値 {
+			get; set;
+		}
+
+		public string 備考 {
+			get; set;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace 精算システム_公ます.Model.ViewModel.舗装集計入力
+{
+    [Serializable]
+    public class 舗装集計_路盤復旧DataModel
+    {
+        public string 施工箇所 { get; set; }
+
+        public string 延長 { get; set; }
+
+        public string 幅 { get; set; }
+
+        public string 桝タイプ { get; set; }
+
+        public string 桝蓋控除_面積 { get; set; }
+
+        public string 路盤控除_名称1 { get; set; }
+
+        public string 路盤控除_面積1 { get; set; }
+
+        public string 路盤控除_名称2 { get; set; }
+
+        public string 路盤控除_面積2 { get; set; }
+
+        public string 路盤控除_名称3 { get; set; }
+
+        public string 路盤控除_面積3 { get; set; }
+
+        public string 路盤控除_名称4 { get; set; }
+
+        public string 路盤控除_面積4 { get; set; }
+
+        public string 路盤控除_名称5 { get; set; }
+
+        public string 路盤控除_面積5 { get; set; }
+
+        public string 路盤復旧_面積 { get; set; }
+
+        public string 自己負担_面積 { get; set; }
+    }
+}
