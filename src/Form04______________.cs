@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using 精算システム_公ます.Service.登録されている舗装データ呼出;
 using 精算システム_公ます.Model.ViewModel.舗装構成;
 using 精算システム_公ます.Model.EntityDataModel.Master;
-using 精算システム_公ます.Repository.Master;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Api.Const;
 using unvell.ReoGrid.Events;
 using 精算システム_公ます.Util.UI;
 

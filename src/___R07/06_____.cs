@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using unvell.ReoGrid.CellTypes;
 using 精算システム_公ます.Const;
 using 精算システム_公ます.Model.ViewModel.入力画面.Tag;
-using 精算システム_公ます.Repository.Dapper.Master;
 using 精算システム_公ます.Service.入力;
 using 精算システム_公ます.Service.公ます入力;
 using 精算システム_公ます.Util.UI;

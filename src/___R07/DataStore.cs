@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Dapper;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Dao.DataStore;
 using 精算システム_公ます.Model.EntityDataModel.工事データ;
 using 精算システム_公ます.Model.EntityDataModel.Master;

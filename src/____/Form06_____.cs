@@ -7,14 +7,8 @@ using Ookii.Dialogs.WinForms;
 using unvell.ReoGrid;
 using unvell.ReoGrid.Events;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.MessageDisplayService;
 using 精算システム_公ます.Service.公ます入力;
 using 精算システム_公ます.Util.Extension;
-using MessageKind = 精算システム_公ます.Service.MessageKind;
-using static 精算システム_公ます.Const.ApplicationDefinition;
-using static 精算システム_公ます.Const.ApplicationDefinition.ItemControllNameConst;
-using static 精算システム_公ます.Service.QueryBaseService.ControlSqlCommandKind;
-using static 精算システム_公ます.Util.DialogService.MessageBoxDialog;
 using unvell.ReoGrid.CellTypes;
 
 namespace 精算システム_公ます

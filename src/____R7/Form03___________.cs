@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using 精算システム_公ます.Model;
-using 精算システム_公ます.Model.Entity.舗装;
 using 精算システム_公ます.Model.ViewModel.舗装構成;
-using 精算システム_公ます.Model.Repo;
 
 namespace 精算システム_公ます
 {

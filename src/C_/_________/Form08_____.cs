@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.ViewModel.計算タイプ;
 using 精算システム_公ます.Model.ViewModel.計算タイプ.公ます;
 using 精算システム_公ます.Model.ViewModel.計算タイプ.舗装集計;

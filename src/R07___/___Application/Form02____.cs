@@ -9,7 +9,7 @@ using 精算システム_公ます.Model.ViewModel;
 
 using 精算システム_公ます.Util.UI; //FormSize調整用
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.ViewModel.工事情報;
 using 精算システム_公ます.Model.ViewModel.入力画面;
 using 精算システム_公ます.Model.ViewModel.入力画面.Tag;

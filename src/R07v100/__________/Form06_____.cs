@@ -3,45 +3,16 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using 精算システム_公ます.Repository;
 using 精算システム_公ます.Model.ViewModel.入力画面;
-using 精算システム_公ます.Model.Entity.事業所情報;
 using 精算システム_公ます.Util;
-using 精算システム_公ます.Enum;
-using 精算システム_公ます.Util.コントロール生成;
 using 精算システム_公ます.Service;
 using unvell.ReoGrid;
 using unvell.ReoGrid.CellTypes;
-using 精算システム_公ます.Util.コントロールUtil;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Model.Entity.更新履歴;
-using 精算システム_公ます.Util.共通処理;
-using 精算システム_公ます.Util.セーブUtil;
-using static 精算システム_公ます.Util.コントロール生成.cmbUtil;
-using static 精算システム_公ます.Const.SheetPosition;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
 using static 精算システム_公ます.Const.ReoGridSttings;
-using static 精算システム_公ます.Util.仕様変更Util.変更Util;
-using static 精算システム_公ます.Const.ComboBoxData;
-using static 精算システム_公ます.Const.ComboBoxData.Key;
-using static 精算システム_公ます.Const.PerformSheetNameData;
 using 精算システム_公ます.Service.公ます入力;
-using 精算システム_公ます.Util.セーブ;
-using 精算システム_公ます.Util.初期化;
-using 精算システム_公ます.Util.NumericUtil;
-using static 精算システム_公ます.Util.仕様変更Util.公ますUtil;
-using 精算システム_公ます.Util.コントロールUtil.ノンモーダルフォーム;
-using 精算システム_公ます.Util.仕様変更Util;
-using 精算システム_公ます.Util.印刷処理.エクセル;
-using 精算システム_公ます.Util.印刷処理;
 using NLog;
-using static 精算システム_公ます.Util.バリデーション.数値文字列入力バリデーションUtil;
-using static 精算システム_公ます.Util.デバッグ.デバッグUtil;
-using static 精算システム_公ます.Util.EntityTableName.TableNameUtil;
-using static 精算システム_公ます.Util.スクリーンショット.SnapShotHelper;
-using 精算システム_公ます.Util.印刷処理.印刷UI;
-using 精算システム_公ます.Util.検算式転記.検算Util;
-using 精算システム_公ます.Util.GenericUtil;
 
 namespace 精算システム_公ます
 {
@@ -307,60 +278,60 @@ namespace 精算システム_公ます
                 switch (value.路面状況CODE)
                 {
                     //L型側溝
-                    case (int)PavementStatus.L型側溝:
+                    case (int)Const.公ます属性.取付管_路面状況.L形側溝:
                         tabPage.Controls.Add(CreateControll_取付管_L形側溝_ReoGrid(countForExcel));
                         break;
                     //境界ブロック
-                    case (int)PavementStatus.境界ブロック:
+                    case (int)Const.公ます属性.取付管_路面状況.境界ブロック:
                         tabPage.Controls.Add(CreateControll_境界ブロック_ReoGrid(countForExcel, false));
                         break;
                     //土砂堀
-                    case (int)PavementStatus.土砂堀:
+                    case (int)Const.公ます属性.取付管_路面状況.土砂堀:
                         tabPage.Controls.Add(CreateControll_土砂堀_ReoGrid(countForExcel, false));
                         break;
                     //特殊堀
-                    case (int)PavementStatus.特殊堀:
+                    case (int)Const.公ます属性.取付管_路面状況.特殊堀:
                         tabPage.Controls.Add(CreateControll_特殊堀_ReoGrid(countForExcel, false));
                         break;
                     //U字溝
-                    case (int)PavementStatus.U溝:
+                    case (int)Const.公ます属性.取付管_路面状況.U字溝:
                         tabPage.Controls.Add(CreateControll_取付管_U字溝_ReoGrid(countForExcel));
                         break;
                     //植栽ブロック
-                    case (int)PavementStatus.植栽ブロック:
+                    case (int)Const.公ます属性.取付管_路面状況.植栽ブロック:
                         tabPage.Controls.Add(CreateControll_取付管_植栽ブロック_ReoGrid(countForExcel));
                         break;
                     //植樹帯
-                    case (int)PavementStatus.植樹帯:
+                    case (int)Const.公ます属性.取付管_路面状況.植樹帯:
                         tabPage.Controls.Add(CreateControll_取付管_植樹帯_ReoGrid(countForExcel));
                         break;
                     //歩道止石
-                    case (int)PavementStatus.歩道止石:
+                    case (int)Const.公ます属性.取付管_路面状況.歩道止石:
                         tabPage.Controls.Add(CreateControll_取付管_歩道止石_ReoGrid(countForExcel));
                         break;
                     //歩道部
-                    case (int)PavementStatus.歩道部:
+                    case (int)Const.公ます属性.取付管_路面状況.舗装_歩:
                         tabPage.Controls.Add(CreateControll_取付管_舗装歩_ReoGrid(countForExcel));
                         tabPage.Controls.Add(CreateControll_舗装構成Label(countForExcel, false, "舗装構成番号"));
                         tabPage.Controls.Add(CreateControll_舗装構成TextBox(countForExcel, false));
                         tabPage.Controls.Add(CreateControll_舗装構成Button(countForExcel, false));
                         break;
                     //車道部
-                    case (int)PavementStatus.車道部:
+                    case (int)Const.公ます属性.取付管_路面状況.舗装_車:
                         tabPage.Controls.Add(CreateControll_取付管_舗装車_ReoGrid(countForExcel));
                         tabPage.Controls.Add(CreateControll_舗装構成Label(countForExcel, false, "舗装構成番号"));
                         tabPage.Controls.Add(CreateControll_舗装構成TextBox(countForExcel, false));
                         tabPage.Controls.Add(CreateControll_舗装構成Button(countForExcel, false));
                         break;
                     //街渠
-                    case (int)PavementStatus.街渠:
+                    case (int)Const.公ます属性.取付管_路面状況.街渠:
                         tabPage.Controls.Add(CreateControll_取付管_街渠_ReoGrid(countForExcel));
                         tabPage.Controls.Add(CreateControll_舗装構成Label(countForExcel, false, "仮復旧舗装構成番号"));
                         tabPage.Controls.Add(CreateControll_舗装構成TextBox(countForExcel, false));
                         tabPage.Controls.Add(CreateControll_舗装構成Button(countForExcel, false));
 
                         //もし、復旧タイプが路面状況と同じなら、非表示
-                        if (value.復旧タイプCODE == (int)ResumeType.街渠)
+                        if (value.復旧タイプCODE == (int)Const.公ます属性.取付管_路面状況.街渠)
                         {
                             ((Button)tb取付管断面.TabPages[index].Controls["bt舗装構成番号_取付管_" + countForExcel]).Visible = false;
                             ((TextBox)tb取付管断面.TabPages[index].Controls["tb舗装構成番号_取付管_" + countForExcel]).Visible = false;

@@ -3,7 +3,6 @@ using System.Linq;
 using 精算システム_公ます.Model.ViewModel.計算実行;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
 using 精算システム_公ます.Util;
-using 精算システム_公ます.Util.Convert;
 using 精算システム_公ます.Util.Extension;
 
 namespace 精算システム_公ます.Service.計算実行

@@ -6,7 +6,7 @@ using 精算システム_公ます.Model.ViewModel.公ます入力;
 using 精算システム_公ます.Model.ViewModel.舗装構成;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using static 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data;
+using 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data;
 
 namespace 精算システム_公ます.Service.計算実行
 {

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using 公ますR06;
-using 精算システム_公ます.Model.Common;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.入力画面;
 using 精算システム_公ます.Model.ViewModel.入力画面.Tag;
-using 精算システム_公ます.Model.Xml;
 using 精算システム_公ます.Util.UI;
 
 namespace 精算システム_公ます.Service

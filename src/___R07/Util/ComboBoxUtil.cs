@@ -1,4 +1,3 @@
-using 精算システム_公ます.Model.Common;
 using 精算システム_公ます.Util.Extension;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
 
 namespace 精算システム_公ます.Model.ViewModel.計算実行

@@ -1,17 +1,17 @@
-using 精算システム_solmetor.Model.EntityDataModel.Master;
-using 精算システム_solmetor.Model.ViewModel.舗装集計入力;
-using 精算システム_solmetor.Model.ViewModel.舗装集計計算実行;
-using 精算システム_solmetor.Model.ViewModel.舗装集計計算実行.タイプ;
-using 精算システム_solmetor.Service.計算実行;
-using 精算システム_solmetor.Util;
-using 精算システム_solmetor.Util.Extension;
+using 精算システム_公ます.Model.EntityDataModel.Master;
+using 精算システム_公ます.Model.ViewModel.舗装集計入力;
+using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
+using 精算システム_公ます.Model.ViewModel.舗装集計計算実行.タイプ;
+using 精算システム_公ます.Service.計算実行;
+using 精算システム_公ます.Util;
+using 精算システム_公ます.Util.Extension;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace 精算システム_solmetor.Service.舗装集計計算実行
+namespace 精算システム_公ます.Service.舗装集計計算実行
 {
-    public class 舗装集計計算実行Service : 計算BaseService
+    public partial class 舗装集計計算実行Service : 計算BaseService
     {
         /// <summary>
         /// 追加工種データを元に、表示する追加工種用データを作成

@@ -3,14 +3,14 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using NLog;
-using 精算システム_solmetor.Model.EntityDataModel.Master;
-using 精算システム_solmetor.Util.UI;
-using 精算システム_solmetor.Model.ViewModel.舗装構成;
+using 精算システム_公ます.Model.EntityDataModel.Master;
+using 精算システム_公ます.Util.UI;
+using 精算システム_公ます.Model.ViewModel.舗装構成;
 using System.Data;
 using System;
-using 精算システム_solmetor.Dao.舗装構成;
+using 精算システム_公ます.Dao.舗装構成;
 
-namespace 精算システム_solmetor.Service.登録されている舗装データ呼出
+namespace 精算システム_公ます.Service.登録されている舗装データ呼出
 {
     public class 登録されている舗装データ呼出Service : BaseService
     {

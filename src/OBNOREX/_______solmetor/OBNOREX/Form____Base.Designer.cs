@@ -1,4 +1,4 @@
-namespace 精算システム_solmetor
+namespace 精算システム_公ます
 {
     partial class Form舗装構成Base
     {

@@ -5,14 +5,14 @@ using unvell.ReoGrid;
 using unvell.ReoGrid.CellTypes;
 using unvell.ReoGrid.Graphics;
 using unvell.ReoGrid.Events;
-using 精算システム_solmetor.Const;
-using 精算システム_solmetor.Model.EntityDataModel.Master;
-using 精算システム_solmetor.Model.ViewModel.舗装構成;
-using 精算システム_solmetor.Service;
-using 精算システム_solmetor.Service.舗装構成;
-using 精算システム_solmetor.Util.Extension;
+using 精算システム_公ます.Const;
+using 精算システム_公ます.Model.EntityDataModel.Master;
+using 精算システム_公ます.Model.ViewModel.舗装構成;
+using 精算システム_公ます.Service;
+using 精算システム_公ます.Service.舗装構成;
+using 精算システム_公ます.Util.Extension;
 
-namespace 精算システム_solmetor
+namespace 精算システム_公ます
 {
     public partial class Form舗装構成Base : Form
     {

@@ -9,12 +9,11 @@ using タイプ舗装復旧舗装= 精算システム_公ます.Model.ViewModel.
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力;
 using 精算システム_公ます.Service.計算実行;
-using 精算システム_公ます.Utils;
 using タイプ追加工種= 精算システム_公ます.Model.ViewModel.舗装集計計算実行.タイプ.追加工種;
 using 街きょ= 精算システム_公ます.Model.ViewModel.舗装集計計算実行.タイプ.街きょ;
 
 namespace 精算システム_公ます.Service.舗装集計計算実行 {
-    public class 舗装集計計算実行Service : 計算BaseService {
+    public partial class 舗装集計計算実行Service : 計算BaseService {
         public void 舗装集計計算SheetDataConvertToList(舗装集計入力ViewModel data) {
             if (data.舗装集計計算実行vm == null) {
                 data.舗装集計計算実行vm = new 舗装集計計算実行ViewModel {

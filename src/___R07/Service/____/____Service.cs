@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using 精算システム_公ます.Dao.舗装構成;
-using 精算システム_公ます.Event;
 using 精算システム_公ます.Model.EntityDataModel.Master;
-using 精算システム_公ます.Model.ViewModel.舗装材料;
 using 精算システム_公ます.Model.ViewModel.舗装構成;
 
 namespace 精算システム_公ます.Service.舗装構成

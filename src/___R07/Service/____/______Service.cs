@@ -6,9 +6,7 @@ using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using 精算システム_公ます.Util.FileUtil;
 using 精算システム_公ます.Util.UI;
-using 精算システム_公ます.Util.Validation;
 
 namespace 精算システム_公ます.Service.舗装構成
 {

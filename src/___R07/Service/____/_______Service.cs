@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.辞書;
-using 精算システム_公ます.Dao.Master;
-using 精算システム_公ます.DataAccess.Repository.Generic;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel;
 using 精算システム_公ます.Model.ViewModel.計算実行;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.取付管全体;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
-using 精算システム_公ます.Model.ViewModel.公ます入力.重機損料;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using 精算システム_公ます.Util.ViewUtil;
 
 namespace 精算システム_公ます.Service.計算実行
 {

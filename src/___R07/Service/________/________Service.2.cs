@@ -1,9 +1,7 @@
-using 精算システム_公ます.DataModels;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.入力画面;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力集計;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
-using 精算システム_公ます.Repository;
 using 精算システム_公ます.Util;
 using System;
 using System.Collections.Generic;

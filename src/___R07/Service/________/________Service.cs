@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.EntityDataModel.Master;
-using 精算システム_公ます.Model.ViewModel.計算実行.コード;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.根拠_総括;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力;
 using 精算システム_公ます.Service.計算実行;

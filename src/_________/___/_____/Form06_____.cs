@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using unvell.ReoGrid;
 using 精算システム_公ます.Dao;
-using 精算システム_公ます.Dao.入力;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
 using 精算システム_公ます.Model.ViewModel.入力画面;
 using 精算システム_公ます.Model.ViewModel.入力画面.Tag;
@@ -14,7 +13,6 @@ using 精算システム_公ます.Service.公ます入力;
 using 精算システム_公ます.Service.入力;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.UI;
-using 精算システム_公ます.Util.UI.Const;
 
 namespace 精算システム_公ます
 {
@@ -261,7 +259,7 @@ namespace 精算システム_公ます
 
 				switch (公ます断面.路面状況CODE)
 				{
-					case (int)RoadCategory.公ます_桝:
+					case (int)Const.公ます属性.公ます_路面状況.桝:
 						var 桝Panel = (ReoGridControl)this.tb公ます断面.TabPages[index].Controls[$"rg桝_公ます_{position.ToString()}"];
 						桝Panel.CurrentWorksheet.Cells[1, 1].Data = 公ます断面.桝_裏管土量;
 						桝Panel.CurrentWorksheet.Cells[2, 1].Data = 公ます断面.桝_接続口数;
@@ -273,7 +271,7 @@ namespace 精算システム_公ます
 						桝Panel.CurrentWorksheet.Cells[9, 1].Data = _公ます入力Service.ConvertKeyToValue(_L形こわしComboBoxData, 公ます断面.桝_L型側溝_L形こわしCODE);
 						break;
 
-					case (int)RoadCategory.公ます_境界ブロック:
+					case (int)Const.公ます属性.公ます_路面状況.境界ブロック:
 						var 境界ブロックPanel = (ReoGridControl)this.tb公ます断面.TabPages[index].Controls[$"rg境界ブロック_公ます_{position.ToString()}"];
 						境界ブロックPanel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_境界ブロックサイズComboBoxData, 公ます断面.境界ブロック_ブロックCODE);
 						境界ブロックPanel.CurrentWorksheet.Cells[2, 1].Data = 公ます断面.境界ブロック_ブロック厚;
@@ -282,17 +280,11 @@ namespace 精算システム_公ます
 						境界ブロックPanel.CurrentWorksheet.Cells[5, 1].Data = _公ます入力Service.ConvertKeyToValue(_境界ブロック施工タイプComboBoxData, 公ます断面.境界ブロック_ブロック施工タイプCODE);
 						break;
 
-					case (int)RoadCategory.公ます_街渠:
-						break;
-
-					case (int)RoadCategory.公ます_特殊堀:
+					case (int)Const.公ます属性.公ます_路面状況.特殊堀:
 						var 特殊堀Panel = (ReoGridControl)this.tb公ます断面.TabPages[index].Controls[$"rg特殊堀_公ます_{position.ToString()}"];
 						特殊堀Panel.CurrentWorksheet.Cells[1, 1].Data = 公ます断面.特殊堀_幅;
 						特殊堀Panel.CurrentWorksheet.Cells[2, 1].Data = 公ます断面.特殊堀_高;
 						特殊堀Panel.CurrentWorksheet.Cells[3, 1].Data = 公ます断面.特殊堀_備考;
-						break;
-
-					case (int)RoadCategory.公ます_U字溝:
 						break;
 
 					default:
@@ -349,7 +341,7 @@ namespace 精算システム_公ます
 
 				switch (取付管断面.路面状況CODE)
 				{
-					case (int)RoadCategory.取付管_L形側溝:
+					case (int)Const.公ます属性.取付管_路面状況.L形側溝:
 						var L形側溝Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rgL形側溝_取付管_{position.ToString()}"];
 						L形側溝Panel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_L形側溝ブロックComboBoxData, 取付管断面.L形側溝_ブロックCODE);
 						L形側溝Panel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.L形側溝_ブロック厚;
@@ -358,7 +350,7 @@ namespace 精算システム_公ます
 						L形側溝Panel.CurrentWorksheet.Cells[5, 1].Data = _公ます入力Service.ConvertKeyToValue(_L形側溝ブロック施工タイプComboBoxData, 取付管断面.L形側溝_ブロック施工タイプCODE);
 						break;
 
-					case (int)RoadCategory.取付管_境界ブロック:
+					case (int)Const.公ます属性.取付管_路面状況.境界ブロック:
 						var 境界ブロックPanel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg境界ブロック_取付管_{position.ToString()}"];
 						境界ブロックPanel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_境界ブロックサイズComboBoxData, 取付管断面.境界ブロック_ブロックCODE);
 						境界ブロックPanel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.境界ブロック_ブロック厚;
@@ -367,14 +359,14 @@ namespace 精算システム_公ます
 						境界ブロックPanel.CurrentWorksheet.Cells[5, 1].Data = _公ます入力Service.ConvertKeyToValue(_境界ブロック施工タイプComboBoxData, 取付管断面.境界ブロック_ブロック施工タイプCODE);
 						break;
 
-					case (int)RoadCategory.取付管_特殊堀:
+					case (int)Const.公ます属性.取付管_路面状況.特殊堀:
 						var 特殊堀Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg特殊堀_取付管_{position.ToString()}"];
 						特殊堀Panel.CurrentWorksheet.Cells[1, 1].Data = 取付管断面.特殊堀_幅;
 						特殊堀Panel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.特殊堀_高;
 						特殊堀Panel.CurrentWorksheet.Cells[3, 1].Data = 取付管断面.特殊堀_備考;
 						break;
 
-					case (int)RoadCategory.取付管_U字溝:
+					case (int)Const.公ます属性.取付管_路面状況.U字溝:
 						var U字溝Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rgU字溝_取付管_{position.ToString()}"];
 						U字溝Panel.CurrentWorksheet.Cells[1, 1].Data = 取付管断面.U字溝_U字構厚;
 						U字溝Panel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.U字溝_内空幅;
@@ -383,7 +375,7 @@ namespace 精算システム_公ます
 						U字溝Panel.CurrentWorksheet.Cells[5, 1].Data = 取付管断面.U字溝_砕石厚;
 						break;
 
-					case (int)RoadCategory.取付管_植栽ブロック:
+					case (int)Const.公ます属性.取付管_路面状況.植栽ブロック:
 						var 植栽ブロックPanel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg植栽ブロック_取付管_{position.ToString()}"];
 						植栽ブロックPanel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_植栽ブロックComboBoxData, 取付管断面.植栽ブロック_ブロックCODE);
 						植栽ブロックPanel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.植栽ブロック_ブロック厚;
@@ -392,12 +384,12 @@ namespace 精算システム_公ます
 						植栽ブロックPanel.CurrentWorksheet.Cells[5, 1].Data = _公ます入力Service.ConvertKeyToValue(_植栽ブロック施工タイプComboBoxData, 取付管断面.植栽ブロック_ブロック施工タイプCODE);
 						break;
 
-					case (int)RoadCategory.取付管_植樹帯:
+					case (int)Const.公ます属性.取付管_路面状況.植樹帯:
 						var 植樹帯Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg植樹帯_取付管_{position.ToString()}"];
 						植樹帯Panel.CurrentWorksheet.Cells[1, 1].Data = 取付管断面.植樹帯_客土厚;
 						break;
 
-					case (int)RoadCategory.取付管_歩道止石:
+					case (int)Const.公ます属性.取付管_路面状況.歩道止石:
 						var 歩道止石Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg歩道止石_取付管_{position.ToString()}"];
 						歩道止石Panel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_歩道止石ブロックComboBoxData, 取付管断面.歩道止石_ブロックCODE);
 						歩道止石Panel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.歩道止石_ブロック厚;
@@ -406,7 +398,7 @@ namespace 精算システム_公ます
 						歩道止石Panel.CurrentWorksheet.Cells[5, 1].Data = _公ます入力Service.ConvertKeyToValue(_歩道止石ブロック施工タイプComboBoxData, 取付管断面.歩道止石_ブロック施工タイプCODE);
 						break;
 
-					case (int)RoadCategory.取付管_街渠:
+					case (int)Const.公ます属性.取付管_路面状況.街渠:
 						var 街渠Panel = (ReoGridControl)this.tb取付管断面.TabPages[index].Controls[$"rg街渠_取付管_{position.ToString()}"];
 						街渠Panel.CurrentWorksheet.Cells[1, 1].Data = _公ます入力Service.ConvertKeyToValue(_街渠ブロックComboBoxData, 取付管断面.街渠_ブロックCODE);
 						街渠Panel.CurrentWorksheet.Cells[2, 1].Data = 取付管断面.街渠_後厚;
@@ -417,9 +409,6 @@ namespace 精算システム_公ます
 						街渠Panel.CurrentWorksheet.Cells[7, 1].Data = _公ます入力Service.ConvertKeyToValue(_街渠特殊堀ComboBoxData, 取付管断面.街渠_特殊堀タイプCODE);
 						街渠Panel.CurrentWorksheet.Cells[8, 1].Data = 取付管断面.街渠_特殊堀幅;
 						街渠Panel.CurrentWorksheet.Cells[9, 1].Data = 取付管断面.街渠_特殊堀高;
-						break;
-
-					case (int)RoadCategory.取付管_鉄蓋:
 						break;
 
 					default:

@@ -1,5 +1,5 @@
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;

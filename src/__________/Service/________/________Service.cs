@@ -2,14 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Dapper;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Entity;
-using 精算システム_公ます.Extensions;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力;
 using 精算システム_公ます.Service.計算実行;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using 精算システム_公ます.Util.正式調書.舗装集計表;
 
 namespace 精算システム_公ます.Service.舗装集計計算実行
 {

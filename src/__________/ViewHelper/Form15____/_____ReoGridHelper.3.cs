@@ -8,7 +8,6 @@ using 精算システム_公ます.Model.ViewModel.計算タイプ;
 using 精算システム_公ます.Const;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.復旧;
 using 精算システム_公ます.Service.計算実行;
-using 公ます;
 
 namespace 精算システム_公ます.ViewHelper.Form15計算実行
 {

@@ -1,5 +1,5 @@
 using System;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 
 namespace 精算システム_公ます.Model.ViewModel.計算実行.タイプ
 {

@@ -1,18 +1,18 @@
 using NLog;
-using 精算システム_solmetor.Const.公ます属性;
-using 精算システム_solmetor.Model.EntityDataModel.Master;
-using 精算システム_solmetor.Model.ViewModel.舗装構成;
-using 精算システム_solmetor.Model.ViewModel.舗装集計計算実行;
-using 精算システム_solmetor.Model.ViewModel.舗装集計計算実行.タイプ;
-using 精算システム_solmetor.Model.ViewModel.舗装集計入力;
-using 精算システム_solmetor.Service.計算実行;
-using 精算システム_solmetor.Util;
+using static 精算システム_公ます.Const.公ます属性;
+using 精算システム_公ます.Model.EntityDataModel.Master;
+using 精算システム_公ます.Model.ViewModel.舗装構成;
+using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
+using 精算システム_公ます.Model.ViewModel.舗装集計計算実行.タイプ;
+using 精算システム_公ます.Model.ViewModel.舗装集計入力;
+using 精算システム_公ます.Service.計算実行;
+using 精算システム_公ます.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using 精算システム_solmetor.Util.Extension;
+using 精算システム_公ます.Util.Extension;
 
-namespace 精算システム_solmetor.Service.舗装集計計算実行
+namespace 精算システム_公ます.Service.舗装集計計算実行
 {
 
     public partial class 舗装集計計算実行Service : 計算BaseService

@@ -1,18 +1,15 @@
 using System.Collections.Generic;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.EntityDataModel;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
 using 精算システム_公ます.Model.ViewModel.計算実行;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.断面;
-using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.計算明細;
 using 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data.取付管断面;
-using 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Model.公ますR07.特殊堀;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using static 精算システム_公ます.Service.計算実行.取付管断面.数量算出用Service.実行時Data;
 
 namespace 精算システム_公ます.Service.計算実行.取付管断面
 {

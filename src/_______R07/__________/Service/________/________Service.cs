@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
 using Dapper;
-using 精算システム_公ます.Common;
-using 精算システム_公ます.Model.ImportExportModel;
 using unvell.ReoGrid;
 using 精算システム_公ます.Model.EntityDataModel;
 using 精算システム_公ます.Service.計算実行;
 using 精算システム_公ます.Util.Extension;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行;
 using 精算システム_公ます.Model.ViewModel.舗装集計計算実行.タイプ;
-using static 精算システム_公ます.Util.ExcelUtil;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.UI;
-using 精算システム_公ます.AppLogic;
-using 精算システム_公ます.Model.FormModel;
-using 精算システム_公ます.Model.DataModel;
 using 精算システム_公ます.Model.ViewModel.舗装集計入力;
 
 namespace 精算システム_公ます.Service.舗装集計計算実行

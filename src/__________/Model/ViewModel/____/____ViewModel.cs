@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using 精算システム_公ます.Common.Common;
-using 精算システム_公ます.Common;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 
 namespace 精算システム_公ます.Model.ViewModel.舗装構成

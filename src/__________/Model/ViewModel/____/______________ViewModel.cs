@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using 精算システム_公ます.Common.Common;
-using 精算システム_公ます.Model.ViewModel.工事の選択;
-using 精算システム_公ます.Common;
 
 namespace 精算システム_公ます.Model.ViewModel.舗装構成
 {

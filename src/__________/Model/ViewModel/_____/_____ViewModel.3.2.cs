@@ -1,12 +1,10 @@
 using Dapper;
 using System;
 using System.Collections.Generic;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.EntityDataModel.工事データ;
 using 精算システム_公ます.Model.ViewModel.計算実行;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
-using 精算システム_公ます.Model.ViewModel.桝地上げ;
-using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.桝地上げ;
 using 精算システム_公ます.Model.ViewModel.入力画面.Tag;
 
 namespace 精算システム_公ます.Model.ViewModel.公ます入力

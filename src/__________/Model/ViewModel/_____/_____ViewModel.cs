@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using 精算システム_公ます.Common;
 
 namespace 精算システム_公ます.Model.ViewModel.集計表作成
 {

@@ -1,4 +1,3 @@
-using 精算システム_公ます.Common;
 
 namespace 精算システム_公ます.Model.ViewModel.公ます計算パターンの追加
 {

@@ -3,7 +3,6 @@ using 精算システム_公ます.Model.ViewModel.計算実行.計算諸元Data
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_公ます.Model.ViewModel.公ます入力;
-using 精算システム_公ます.Model.ViewModel.単価;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
 using 精算システム_公ます.Const;

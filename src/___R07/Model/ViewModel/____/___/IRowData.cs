@@ -1,5 +1,3 @@
-using 精算システム_公ます.Base;
-using 精算システム_公ます.Business;
 using 精算システム_公ます.Const;
 
 namespace 精算システム_公ます.Model.ViewModel.計算実行.タイプ

@@ -1,6 +1,6 @@
 using 精算システム_公ます.Base;
 using 精算システム_公ます.Const;
-using 精算システム_公ます.Const.公ます属性;
+using static 精算システム_公ます.Const.公ます属性;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.ViewModel.計算実行;
 using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
