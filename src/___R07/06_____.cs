@@ -102,7 +102,7 @@ namespace 精算システム_公ます
             worksheet.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
 
 
-            worksheet.SetRangeDataFormat(2, 1, 3, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            worksheet.SetRangeDataFormat(2, 1, 3, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             worksheet.Ranges[2, 1, 3, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             //入力可能枠
@@ -254,7 +254,7 @@ namespace 精算システム_公ます
 
 
             //値の書式
-            worksheet.SetRangeDataFormat(1, 1, 5, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            worksheet.SetRangeDataFormat(1, 1, 5, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             worksheet.Ranges[1, 1, 5, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             //入力可能枠
@@ -345,7 +345,7 @@ namespace 精算システム_公ます
             worksheet.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
 
 
-            worksheet.SetRangeDataFormat(1, 1, 1, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            worksheet.SetRangeDataFormat(1, 1, 1, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             worksheet.Ranges[1, 1, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             //横に文字がはみ出さないように

@@ -227,10 +227,10 @@ namespace 精算システム_公ます
             sheet.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
             sheet.Ranges["B2:B7"].Style.BackColor = ReoGridSttings.薄黄;
             // 3桁表示対応
-            sheet.SetRangeDataFormat(2, 1, 4, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            sheet.SetRangeDataFormat(2, 1, 4, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             sheet.Ranges[2, 1, 4, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
-            sheet.SetRangeDataFormat(8, 1, 2, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            sheet.SetRangeDataFormat(8, 1, 2, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             sheet.Ranges[8, 1, 2, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             sheet.SetColumnsWidth(0, 10, 200);
@@ -349,7 +349,7 @@ namespace 精算システム_公ます
             sheet.Ranges["B1"].Style.VerticalAlign = ReoGridVerAlign.Middle;
             sheet.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
             // 3桁表示対応
-            sheet.SetRangeDataFormat(2, 1, 3, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            sheet.SetRangeDataFormat(2, 1, 3, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             sheet.Ranges[2, 1, 3, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
             sheet.Ranges["B2:B6"].Style.BackColor = ReoGridSttings.薄黄;
             sheet.SetColumnsWidth(0, 6, 200);

@@ -1131,13 +1131,13 @@ namespace 精算システム_公ます
 
                 syugou = ws.Cells[cell.Row, 6].Data.ConvertToString();
                 var aa = 単価Util.計算実行用_区分の変更(
-                    civil_code: tag.Data.CIVILコード,
-                    akbn: syugou,
-                    skbn: tanka);
-                tag.Data.CIVILコード = aa.単価dto.CIVILコード;
-                tag.Data.単価 = aa.単価dto.単価コード;
-                tag.Data.単価名称 = 単価Util.単価名称の取得(aa.単価dto.CIVILコード);
-                tag.Data.単価区分 = aa.単価区分;
+                    CIVILコード: tag.Data.CIVILコード,
+                    単価区分: syugou,
+                    new施工区分: tanka);
+                tag.Data.CIVILコード = aa.単価EDM.CIVILコード;
+                tag.Data.単価 = aa.単価EDM.単価コード;
+                tag.Data.単価名称 = 単価Util.単価名称の取得(aa.単価EDM.CIVILコード);
+                tag.Data.単価区分 = aa.歩車道区分;
                 tag.Data.施工区分 = aa.施工区分;
 
                 // 書き込み
@@ -1252,7 +1252,7 @@ namespace 精算システム_公ます
                 }
 
                 // ウィンドウの表示
-                var form_単価選択 = new Form16単価の選択(単価検索タイプ: Form16単価の選択.表示タイプ.ALL, 現状の単価コード: tag.Data.CIVILコード, 施工区分: 施工, 単価区分: 単価区分);
+                var form_単価選択 = new Form16単価の選択(type: Form16単価の選択.表示タイプ.ALL, civilコード: tag.Data.CIVILコード, 施工区分: 施工, 単価区分: 単価区分);
                 form_単価選択.ShowDialog();
 
                 if (form_単価選択._選択単価dto == null)

@@ -65,6 +65,7 @@ namespace 精算システム_公ます
                 if (設定.TryGetValue(設定キー_自動送信, out var flag)) 自動送信メールウィンドウ立ち上げフラグ = flag == "1";
             }
             Directory.CreateDirectory(DataDirPath);
+            CacheDataStore.Load();
             データ初期化();
         }
 

@@ -117,7 +117,7 @@ namespace 精算システム_公ます
             wsh.Ranges["B1"].Style.VerticalAlign = ReoGridVerAlign.Middle;
             wsh.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
 
-            wsh.SetRangeDataFormat("B2:B3", DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            wsh.SetRangeDataFormat("B2:B3", unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             wsh.Ranges["B2:B3"].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             wsh.SetColumnsWidth(0, 4, 200);
@@ -240,7 +240,7 @@ namespace 精算システム_公ます
             wsh.Ranges["B1"].Style.BackColor = ReoGridSttings.グレー;
 
             //セルの書式と配置の設定
-            wsh.SetRangeDataFormat(new RangePosition(1, 1, 4, 1), DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            wsh.SetRangeDataFormat(new RangePosition(1, 1, 4, 1), unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             wsh.Ranges[new RangePosition(1, 1, 4, 1)].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             wsh.SetColumnsWidth(0, 5, 200);
@@ -396,7 +396,7 @@ namespace 精算システム_公ます
             wsh.Ranges["A8:B8"].Style.BackColor = ReoGridSttings.薄紫;
 
             //セルの書式と配置の設定
-            wsh.SetRangeDataFormat(new RangePosition(8, 1, 1, 1), DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            wsh.SetRangeDataFormat(new RangePosition(8, 1, 1, 1), unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
             wsh.Ranges[new RangePosition(8, 1, 1, 1)].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             //列幅

@@ -16,6 +16,7 @@ using 精算システム_公ます.Model.ViewModel.計算実行.tag;
 using System.Windows.Forms;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Util;
+using 精算システム_公ます.Model.ViewModel.計算実行.タイプ;
 
 namespace 精算システム_公ます
 {
@@ -159,32 +160,32 @@ namespace 精算システム_公ます
 				unvell.ReoGrid.Worksheet w = ((unvell.ReoGrid.ReoGridControl)tbメイン.TabPages[index].Controls["rg_計算実行_" + index.ToString()]).CurrentWorksheet;
 
 				var row = 1;
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.計算諸元List, w, "計算諸元", row, isUpdatedGrid: false);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.舗装版切断工List, w, "舗装版切断工", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.計算諸元List, w, "計算諸元", row, is公ます: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.舗装版切断工List, w, "舗装版切断工", row, is公ます: false);
 
 				row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("仮復旧部", w, row);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.仮復旧部_舗装版破砕工List, w, "舗装版破砕工", row, isUpdatedGrid: false);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.仮復旧部_掘削工_路盤_砕石_掘削List, w, "路盤(砕石)掘削", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.仮復旧部_舗装版破砕工List, w, "舗装版破砕工", row, is公ます: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.仮復旧部_掘削工_路盤_砕石_掘削List, w, "路盤(砕石)掘削", row, is公ます: false);
 
 				row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("影響範囲部", w, row);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_舗装版破砕工List, w, "舗装版破砕工", row, isUpdatedGrid: false);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_掘削工_路盤_砕石List, w, "路盤(砕石)掘削", row, isUpdatedGrid: false);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_掘削工_路盤_遮断砂List, w, "路盤(遮断砂)掘削", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_舗装版破砕工List, w, "舗装版破砕工", row, is公ます: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_掘削工_路盤_砕石List, w, "路盤(砕石)掘削", row, is公ます: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.影響範囲部_掘削工_路盤_遮断砂List, w, "路盤(遮断砂)掘削", row, is公ます: false);
 
 				row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("舗装復旧", w, row);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.舗装復旧List, w, "", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.舗装復旧List, w, "", row, is公ます: false);
 
 				if (value.街きょ面積List.Any())
 				{
 					row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("街きょ", w, row);
-					row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.街きょ面積List, w, "", row, isUpdatedGrid: false);
+					row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.街きょ面積List, w, "", row, is公ます: false);
 				}
 
 				row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("関連補修工事", w, row);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.関連補修工事List, w, "", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.関連補修工事List, w, "", row, is公ます: false);
 
 				row = _舗装集計計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("追加工種", w, row);
-				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.追加工種List, w, "", row, isUpdatedGrid: false);
+				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.追加工種List, w, "", row, is公ます: false);
 
 				w.CellDataChanged += 計算実行Grid変更イベント;
 			}

@@ -493,7 +493,7 @@ namespace 精算システム_公ます
         private void 仮復旧面積Grid変更イベント(object sender, CellEventArgs e)
         {
             var sheet = (unvell.ReoGrid.Worksheet)sender;
-            var tabNo = ConvertUtil.StringToInt((sheet).Name);
+            var tabNo = (sheet).Name.ConvertToInt();
 
             var columnRageR = new unvell.ReoGrid.RangePosition("R3:R102");
 
@@ -1892,5 +1892,10 @@ namespace 精算システム_公ます
                 throw new Exception("保存処理でエラーが発生しました。", ex);
             }
         }
+
+        /// <summary>
+        /// セル編集を強制終了する（ReoGridUtil.ForceEditEnd）
+        /// </summary>
+        private void ForceEditEnd() => ReoGridUtil.ForceEditEnd(this);
     }
 }

@@ -7,13 +7,14 @@ using 精算システム_公ます.Model.ViewModel.入力画面;
 using 精算システム_公ます.Service.計算実行;
 using 精算システム_公ます.Util;
 using 精算システム_公ます.Util.Extension;
-using 工事情報 = 精算システム_公ます.Model.ViewModel.工事情報;
-using 公ます入力 = 精算システム_公ます.Model.ViewModel.公ます入力;
-using 舗装構成 = 精算システム_公ます.Model.ViewModel.舗装構成;
-using 舗装集計入力 = 精算システム_公ます.Model.ViewModel.舗装集計入力;
 
 namespace 精算システム_公ます.Service.入力画面
 {
+    using 工事情報 = 精算システム_公ます.Model.ViewModel.工事情報;
+    using 公ます入力 = 精算システム_公ます.Model.ViewModel.公ます入力;
+    using 舗装構成 = 精算システム_公ます.Model.ViewModel.舗装構成;
+    using 舗装集計入力 = 精算システム_公ます.Model.ViewModel.舗装集計入力;
+
     public class 図面配置CSV出力Service
     {
         private const string splitChar = "#";
@@ -49,7 +50,7 @@ namespace 精算システム_公ます.Service.入力画面
             {
                 出力内容List.Add(CreateタイトルList(item.タイトル));
 
-                if (item.種別 == Const.公ます属性.入力画面種別.公ます入力)
+                if (item.種別 == Const.公ます属性.入力画面種別.公ます)
                 {
                     出力内容List.Add(Create平面図List(item.タイトル, item.公ます_詳細));
                     出力内容List.Add(Create縦断図List(item.タイトル, item.公ます_詳細));

@@ -136,5 +136,10 @@ namespace 精算システム_公ます.Util.Extension
         {
             return value.Any(c => !"0123456789".Contains(c));
         }
+
+        /// <summary>
+        /// 文字出力用string型からnull or 文字列に変換する（ReoGridUtil.ConvertCellStringData）
+        /// </summary>
+        public static string ConvertCellStringData(this string value) => UI.ReoGridUtil.ConvertCellStringData(value);
     }
 }

@@ -15,7 +15,7 @@ namespace 精算システム_公ます.Dao.お客様サービス課長登変更
             {
                 下水道事務所EntityDataModel お客様サービス課長情報 = Get下水道事務所(viewModel.ID);
 
-                DataStore.Updateお客様サービス課長情報(
+                精算システム_公ます.DataStore.Updateお客様サービス課長情報(
                     お客様サービス課長情報.ID,
                     お客様サービス課長情報.下水道事務所名,
                     viewModel.お客様サービス課長名,

@@ -2237,7 +2237,7 @@ namespace 精算システム_公ます.Service.計算実行
                 {
                     a.Index = index;
                     a.舗装構成.Index = index;
-                    a.舗装構成.Type = 舗装Util.舗装構成Type.公ます;
+                    a.舗装構成.Type = 舗装情報タイプ.桝断面;
                     a.舗装構成.施工区分CODE = a.施工区分CODE;
                 }
                 index++;
@@ -2249,7 +2249,7 @@ namespace 精算システム_公ます.Service.計算実行
                 {
                     a.Index = index;
                     a.舗装構成.Index = index;
-                    a.舗装構成.Type = 舗装Util.舗装構成Type.取付管;
+                    a.舗装構成.Type = 舗装情報タイプ.取付管断面;
                     a.舗装構成.施工区分CODE = a.施工区分CODE;
                 }
                 index++;

@@ -111,8 +111,8 @@ namespace 精算システム_公ます.Service.計算実行.取付管断面
             decimal 掘削量 = 計算諸元.掘削面積 * 計算諸元.掘削深 - 掘削控除量;
 
             #region -- 単価セット --
-            var entity_掘削工 = 単価Util.単価情報の取得_路床_掘削工(計算_機械掘使用: false);
-            var entity_発生土処分工 = 単価Util.単価情報の取得_発生土処分工(工事区分: "路床", 施工区分: item.施工区分CODE, 発生土処分方法CODE: item.発生土処分方法CODE, 管理者資料: false);
+            var entity_掘削工 = 単価Util.単価情報の取得_路床_掘削工(is本復旧単独の単価を使用する: false);
+            var entity_発生土処分工 = 単価Util.単価情報の取得_発生土処分工("路床", item.施工区分CODE, item.発生土処分方法CODE);
             #endregion
 
             #region -- 掘削工 -- 

@@ -607,7 +607,7 @@ namespace 精算システム_公ます.Service.計算実行.公ます断面
             string cal = $"管布設工＝（掘削幅－桝本体外径）＝{公ます_掘削幅.ConvertTo3DP_計算用()}－{桝本体外径.ConvertTo3DP_Str_計算用()}＝{公ます_布設長.ConvertTo3DP_Str_計算用()}";
             string num = string.Empty;
 
-            単価EntityDataModel data = 単価Util.単価情報の取得_取付管布設工(item.施工区分CODE, 新設取付管CODE, 施工単価使用CODE);
+            単価EntityDataModel data = 単価Util.単価情報の取得_取付管布設工(item.施工区分CODE, 新設取付管CODE, 施工単価使用CODE, 公ます_布設長);
 
             管布設工List.Add(new 管布設工()
             {

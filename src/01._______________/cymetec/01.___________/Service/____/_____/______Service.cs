@@ -67,14 +67,14 @@ namespace 精算システム_公ます.Service.計算実行.取付管断面
         /// <param name="item"></param>
         public List<計算諸元> 計算諸元List作成(Model.ViewModel.公ます入力.取付管断面ViewModel item, 歩道止石_計算諸元 計算諸元)
         {
-            List<Model.ViewModel.計算実行.計算諸元> list = new List<Model.ViewModel.計算実行.計算諸元>();
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            List<Model.ViewModel.計算実行.タイプ.計算諸元> list = new List<Model.ViewModel.計算実行.タイプ.計算諸元>();
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 式 = string.Format("掘削幅＝{0} 掘削延長＝{1}",
                                       DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.掘削幅), DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.掘削延長)),
                 単位 = 単位.長さm
             });
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 式 = string.Format("平均掘削深＝（上流側掘削深＋下流側掘削深）/2" + Environment.NewLine +
                                      "（{0}＋{1}）/2＝{2}",
@@ -82,7 +82,7 @@ namespace 精算システム_公ます.Service.計算実行.取付管断面
                                       DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.平均掘削深)),
                 単位 = 単位.長さm
             });
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 式 = string.Format("ブロック面積＝掘削幅×掘削延長－舗装控除面積" + Environment.NewLine +
                                      "{0}×{1}－{2}＝{3}",
@@ -91,14 +91,14 @@ namespace 精算システム_公ます.Service.計算実行.取付管断面
                                         DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.ブロック面積)),
                 単位 = 単位.面積,
             });
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 式 = string.Format("掘削面積＝埋戻面積＝掘削幅×掘削延長＝{0}×{1}＝{2}",
                                       DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.掘削幅), DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.掘削延長),
                                       DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.掘削面積)),
                 単位 = 単位.面積
             });
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 Key = 公ます属性.計算Key.計算諸元_復旧面積,
                 計算諸元用_計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.復旧面積),
@@ -109,7 +109,7 @@ namespace 精算システム_公ます.Service.計算実行.取付管断面
                                         DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.復旧面積)),
                 単位 = 単位.面積
             });
-            list.Add(new Model.ViewModel.計算実行.計算諸元
+            list.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
             {
                 式 = string.Format("歩道止石 ブロック厚＝{0} 基礎Co厚＝{1} 基礎砕石厚＝{2}" + Environment.NewLine +
                                     "      総厚＝{3}",
