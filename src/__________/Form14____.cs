@@ -937,10 +937,7 @@ namespace 精算システム_公ます
         /// </summary>
         private void 材料追加ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var form = new Form16単価の選択(Form16単価の選択.表示タイプ.材料のみ, "", "", "");
-            form.ShowDialog();
-
-            // 選択セルを求める
+            // 選択セルを求める（単価の選択を閉じた後はフォーカスが戻らないことがあるので先に求める）
             ReoGridControl sheet;
             if (tb桝.TabPages[0].Controls["rg桝全体"].Focused)
             {
@@ -958,6 +955,9 @@ namespace 精算システム_公ます
                 var pos = sheet.CurrentWorksheet.FocusPos;
             }
             else { return; }
+
+            var form = new Form16単価の選択(Form16単価の選択.表示タイプ.材料のみ, "", "", "");
+            form.ShowDialog();
 
 
             if (form._選択単価dto == null)
@@ -1007,10 +1007,7 @@ namespace 精算システム_公ます
         /// </summary>
         private void 全単価から追加ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var form = new Form16単価の選択(Form16単価の選択.表示タイプ.ALL, "", "", "");
-            form.ShowDialog();
-
-            // 選択セルを求める
+            // 選択セルを求める（単価の選択を閉じた後はフォーカスが戻らないことがあるので先に求める）
             ReoGridControl sheet;
             if (tb桝.TabPages[0].Controls["rg桝全体"].Focused)
             {
@@ -1028,6 +1025,9 @@ namespace 精算システム_公ます
                 var pos = sheet.CurrentWorksheet.FocusPos;
             }
             else { return; }
+
+            var form = new Form16単価の選択(Form16単価の選択.表示タイプ.ALL, "", "", "");
+            form.ShowDialog();
 
             if (form._選択単価dto == null)
             {

@@ -49,7 +49,8 @@ namespace 精算システム_公ます
 				}
 				else
 				{
-					foreach (var (value, index) in _data.舗装集計入力DataModelList.Select((value, index) => (value, index)))
+					// 計算データは舗装構成のある箇所だけ（CreateViewModel と同じ順）
+					foreach (var (value, index) in _data.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).Take(_data.舗装集計計算実行vm.計算DataList.Count).Select((value, index) => (value, index)))
 					{
 						_data.舗装集計計算実行vm.計算DataList[index].舗装集計入力ID = value.舗装集計入力ID;
 					}

@@ -216,7 +216,7 @@ namespace 精算システム_公ます
             // 
             // Form舗装構成Base
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            // AutoScaleDimensions は派生の画面（Form03・舗装構成）だけに置く。ここにもあると Mono が基底のコントロールを二度拡大し、歩車道区分がボタンの下に隠れる
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(960, 478);
             this.Controls.Add(this.rg舗装構成);

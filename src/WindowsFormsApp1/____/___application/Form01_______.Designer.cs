@@ -44,7 +44,7 @@ namespace 精算システム_公ます
             // 
             this.btOK.Location = new System.Drawing.Point(309, 22);
             this.btOK.Name = "btOK";
-            this.btOK.Size = new System.Drawing.Size(75, 23);
+            this.btOK.Size = new System.Drawing.Size(75, 25);
             this.btOK.TabIndex = 2;
             this.btOK.Text = "OK";
             this.btOK.UseVisualStyleBackColor = true;
@@ -54,7 +54,7 @@ namespace 精算システム_公ます
             // 
             this.btキャンセル.Location = new System.Drawing.Point(309, 54);
             this.btキャンセル.Name = "btキャンセル";
-            this.btキャンセル.Size = new System.Drawing.Size(75, 23);
+            this.btキャンセル.Size = new System.Drawing.Size(75, 25);
             this.btキャンセル.TabIndex = 3;
             this.btキャンセル.Text = "キャンセル";
             this.btキャンセル.UseVisualStyleBackColor = true;
@@ -63,7 +63,7 @@ namespace 精算システム_公ます
             // Form01パスワード入力
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None; // メイリオのない環境（Mono）で縮むと、ボタンの文字が描かれないため（ボタンの高さも 25）
             this.ClientSize = new System.Drawing.Size(436, 106);
             this.Controls.Add(this.btキャンセル);
             this.Controls.Add(this.btOK);

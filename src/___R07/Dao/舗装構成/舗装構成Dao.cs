@@ -64,6 +64,7 @@ namespace 精算システム_公ます.Dao.舗装構成
                     transaction.Commit();
                 }
             }
+            CacheDataStore.ReLoad舗装構成DataList();
         }
     }
 }

@@ -1275,7 +1275,7 @@ namespace 精算システム_公ます.Service.入力
         /// </summary>
         public void デフォルトメール立ち上げ()
         {
-            System.Diagnostics.Process.Start(公ますApplication.メール送信先デフォルト設定);
+            ProcessUtil.開く(公ますApplication.メール送信先デフォルト設定);
         }
 
         /// <summary>
@@ -1286,7 +1286,7 @@ namespace 精算システム_公ます.Service.入力
         {
             if (公ますApplication.自動送信メールウィンドウ立ち上げフラグ)
             {
-                System.Diagnostics.Process.Start(公ますApplication.自動送信メール送信先);
+                ProcessUtil.開く(公ますApplication.自動送信メール送信先);
             }
         }
 

@@ -18,7 +18,7 @@ namespace 精算システム_公ます.Service.工事情報
 
         public void 出力(工事情報ViewModel viewModel)
         {
-            Process.Start(_印刷Dao.出力(CreateExcelModel(viewModel)));
+            Util.ProcessUtil.開く(_印刷Dao.出力(CreateExcelModel(viewModel)));
         }
 
         private 印刷ExcelModel CreateExcelModel(工事情報ViewModel viewModel)

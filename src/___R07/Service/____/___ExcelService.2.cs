@@ -17,7 +17,7 @@ namespace 精算システム_公ます.Service.工事情報
 
         public void 出力(工事情報ViewModel viewModel)
         {
-            Process.Start(_写真帳印刷Dao.出力(CreateExcelModel(viewModel)));
+            ProcessUtil.開く(_写真帳印刷Dao.出力(CreateExcelModel(viewModel)));
         }
 
         private 写真帳印刷ExcelModel CreateExcelModel(工事情報ViewModel viewModel)

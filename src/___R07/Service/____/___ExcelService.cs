@@ -16,7 +16,7 @@ namespace 精算システム_公ます.Service.工事情報
 
         public void 出力(工事情報ViewModel viewModel)
         {
-            Process.Start(_選任届印刷Dao.出力(CreateExcelModel(viewModel)));
+            Util.ProcessUtil.開く(_選任届印刷Dao.出力(CreateExcelModel(viewModel)));
         }
 
         private 選任届印刷ExcelModel CreateExcelModel(工事情報ViewModel viewModel)

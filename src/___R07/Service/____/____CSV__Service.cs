@@ -1452,7 +1452,7 @@ namespace 精算システム_公ます.Service.入力画面
                 throw new System.Exception(string.Format("テンプレートファイルが存在しません。 ファイル名：{0}", baseExcelFilePath));
             }
 
-            System.Diagnostics.Process.Start(_excelDir + "Excel図化.xlsm");
+            ProcessUtil.開く(_excelDir + "Excel図化.xlsm");
         }
     }
 }

@@ -109,6 +109,8 @@ namespace 精算システム_公ます.Service.工事情報
         {
             Dictionary<string, string> data = デフォルトデータ作成(viewModel);
             デフォルトデータファイル作成(data);
+            // 同じ初期設定.txt にあるデータフォルダと自動送信の設定を書き戻す
+            公ますApplication.設定ファイル反映();
         }
 
         private Dictionary<string, string> デフォルトデータ作成(工事情報ViewModel viewModel)

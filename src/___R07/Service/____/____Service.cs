@@ -105,7 +105,7 @@ namespace 精算システム_公ます.Service.舗装構成
 
         public string 舗装名称取得(string 舗装コード)
         {
-            return CacheDataStore.舗装List.Where(a => a.コード.Equals(舗装コード)).Select(a => a.名称1 + a.名称2).FirstOrDefault();
+            return CacheDataStore.舗装List.Where(a => a.コード.Equals(舗装コード)).Select(a => a.名称1 + a.名称2).FirstOrDefault() ?? string.Empty; // グリッドに null を入れるとプルダウンが消える
         }
 
         #endregion
