@@ -93,8 +93,8 @@ namespace 精算システム_公ます.Tests
             var rows = シート(計算表出力Service.ファイル名, 計算表出力Service.シート名);
             Assert.Contains(rows, a => a[0] == "■公ますA");
             Assert.Contains(rows, a => a[0] == "■舗装集計A");
-            Assert.Contains(rows, a => a[0] == "T13016" && a[4] == "桝 断面(1)" && a[8] == "0.8");      // 破砕面積 0.8×1.0
-            Assert.Contains(rows, a => a[0] == "T13016" && a[4] == "取付管 断面(1)" && a[8] == "1.2");  // 0.6×2.0
+            Assert.Contains(rows, a => a[0] == "T13017" && a[4] == "桝 断面(1)" && a[8] == "0.8");      // 破砕面積 0.8×1.0
+            Assert.Contains(rows, a => a[0] == "T13017" && a[4] == "取付管 断面(1)" && a[8] == "1.2");  // 0.6×2.0
             Assert.Contains(rows, a => a[0] == "T13020" && a[4] == "箇所(1)" && a[8] == "3");           // 1.5×2.0
             Assert.Contains(rows, a => a[4] == "桝 断面(1)" && a[6].StartsWith("掘削幅＝0.800 掘削延長＝1.000")); // 計算諸元
         }
@@ -108,15 +108,15 @@ namespace 精算システム_公ます.Tests
                 frm.Show();
                 var dgv = (DataGridView)frm.Controls.Find("dgv集計表", true)[0];
                 Assert.Equal(new[] { "公ますA", "舗装集計A", "計", "合計", "清算値", "備考" }, dgv.Columns.Cast<DataGridViewColumn>().Skip(6).Select(a => a.HeaderText));
-                var row = dgv.Rows.Cast<DataGridViewRow>().Single(a => (string)a.Cells[0].Value == "T13016");
-                Assert.Equal(new[] { "", "昼", "舗装版破砕工", "積込(小型) t≦4cm", "m2", "2.000", "", "2.000", "2.0" }, row.Cells.Cast<DataGridViewCell>().Skip(1).Take(9).Select(a => (string)a.Value));
+                var row = dgv.Rows.Cast<DataGridViewRow>().Single(a => (string)a.Cells[0].Value == "T13017");
+                Assert.Equal(new[] { "", "昼", "舗装版破砕工", "積込(小型) t≦10cm", "m2", "2.000", "", "2.000", "2.0" }, row.Cells.Cast<DataGridViewCell>().Skip(1).Take(9).Select(a => (string)a.Value));
                 Assert.Equal(new[] { "", "3.000", "3.000" }, dgv.Rows.Cast<DataGridViewRow>().Single(a => (string)a.Cells[0].Value == "T13020").Cells.Cast<DataGridViewCell>().Skip(6).Take(3).Select(a => (string)a.Value));
                 row.Cells[10].Value = "2.5";
                 row.Cells[11].Value = "確認済";
                 ((Button)frm.Controls.Find("bt保存", true)[0]).PerformClick();
             }
             var 修正 = Assert.Single(DataStore.集計表集計Listデータ呼出());
-            Assert.Equal(("CIVIL-13-016", "", "昼", "2.5", "確認済"), (修正.CIVILコード, 修正.単価区分, 修正.施工区分, 修正.清算値, 修正.備考));
+            Assert.Equal(("CIVIL-13-017", "", "昼", "2.5", "確認済"), (修正.CIVILコード, 修正.単価区分, 修正.施工区分, 修正.清算値, 修正.備考));
 
             // 工事を保存して開き直す
             _入力画面Service.更新();
@@ -128,7 +128,7 @@ namespace 精算システム_公ます.Tests
             {
                 frm.Show();
                 var dgv = (DataGridView)frm.Controls.Find("dgv集計表", true)[0];
-                var row = dgv.Rows.Cast<DataGridViewRow>().Single(a => (string)a.Cells[0].Value == "T13016");
+                var row = dgv.Rows.Cast<DataGridViewRow>().Single(a => (string)a.Cells[0].Value == "T13017");
                 Assert.Equal(new[] { "2.5", "確認済" }, new[] { row.Cells[10].Value, row.Cells[11].Value });
             }
         }
@@ -140,7 +140,7 @@ namespace 精算システム_公ます.Tests
             new 完了届内訳書出力Service().Export();
 
             var 内訳 = シート(完了届内訳書出力Service.ファイル名, "内訳書");
-            Assert.Contains(内訳, a => a.Take(7).SequenceEqual(new[] { "T13016", "舗装版破砕工", "積込(小型) t≦4cm", "m2", "2", "1500", "3000" }));
+            Assert.Contains(内訳, a => a.Take(7).SequenceEqual(new[] { "T13017", "舗装版破砕工", "積込(小型) t≦10cm", "m2", "2", "1900", "3800" }));
             Assert.Contains(内訳, a => a[0] == "T13020" && a[4] == "3" && a[6] == "9000");
             decimal 金額(string 工種) => decimal.Parse(内訳.Single(a => a[1] == 工種)[6]);
             var 小計 = 内訳.Skip(1).TakeWhile(a => a[1] != "小計（共通仮設費を除く）").Sum(a => decimal.Parse(a[6] == "" ? "0" : a[6]));
@@ -184,7 +184,7 @@ namespace 精算システム_公ます.Tests
             var 合計 = 行(new 完了届内訳書出力Service().Create添付ファイル用データ(), "合計").金額;
             Assert.Contains("合計金額\t" + 合計, File.ReadAllText(Path.Combine(dir, "中央_000123K.txt"), sjis));
             var T = File.ReadAllLines(Path.Combine(dir, "中央_000123T.txt"), sjis);
-            Assert.Contains("T13016\tm2\t2.0\t1500\t3000\t\t昼\t舗装版破砕工\t積込(小型) t≦4cm", T);
+            Assert.Contains("T13017\tm2\t2.0\t1900\t3800\t\t昼\t舗装版破砕工\t積込(小型) t≦10cm", T);
             Assert.Contains("[合計]\t" + 合計, T);
             Assert.True(File.Exists(Path.Combine(dir, "DB_工事データ.png")));
 
@@ -193,8 +193,8 @@ namespace 精算システム_公ます.Tests
             {
                 con.Open();
                 var cmd = con.CreateCommand();
-                cmd.CommandText = "SELECT 金額 FROM 使用単価 WHERE CIVILコード = 'CIVIL-13-016'";
-                Assert.Equal(3000m, Convert.ToDecimal(cmd.ExecuteScalar()));
+                cmd.CommandText = "SELECT 金額 FROM 使用単価 WHERE CIVILコード = 'CIVIL-13-017'";
+                Assert.Equal(3800m, Convert.ToDecimal(cmd.ExecuteScalar()));
             }
         }
 
@@ -220,11 +220,11 @@ namespace 精算システム_公ます.Tests
         public void 集計は単価コード_単価区分_施工区分ごとで計算行の清算値は計算値に代わる()
         {
             var 公ます = DataStore.入力情報_保存データ呼出().Values.Single(a => a.タイトル == "公ますA").公ます_詳細.計算実行vm;
-            公ます.公ます断面計算vmList[0].舗装版破砕工List.Single(a => a.単価 == "T13016").清算値 = "1.000";
-            公ます.取付管断面計算vmList[0].舗装版破砕工List.Single(a => a.単価 == "T13016").施工区分 = "夜";
+            公ます.公ます断面計算vmList[0].舗装版破砕工List.Single(a => a.単価 == "T13017").清算値 = "1.000";
+            公ます.取付管断面計算vmList[0].舗装版破砕工List.Single(a => a.単価 == "T13017").施工区分 = "夜";
 
-            var list = new 完了届内訳書出力Service().Create添付ファイル用データ().Where(a => a.単価コード == "T13016").ToList();
-            Assert.Equal(new[] { ("昼", "1.000", "1500", "1500"), ("夜", "1.200", "1900", "2280") },
+            var list = new 完了届内訳書出力Service().Create添付ファイル用データ().Where(a => a.単価コード == "T13017").ToList();
+            Assert.Equal(new[] { ("昼", "1.000", "1900", "1900"), ("夜", "1.200", "2400", "2880") },
                 list.Select(a => (a.施工区分, a.数量[0], a.単価, a.金額)).OrderBy(a => a.Item2));
         }
 

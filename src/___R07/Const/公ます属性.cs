@@ -10,6 +10,7 @@ namespace 精算システム_公ます.Const
         /// </summary>
         public enum 計算Key
         {
+            なし,
             Asカッタ入,
             Coカッタ入,
             L形側溝材料,
@@ -17,7 +18,6 @@ namespace 精算システム_公ます.Const
             U字溝コンクリート工,
             U字溝型枠工,
             U字溝路盤工,
-            なし,
             ブロック取外工,
             不陸整正工,
             取付管布設工,
