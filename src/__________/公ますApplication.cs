@@ -59,8 +59,7 @@ namespace 精算システム_公ます
         {
             if (File.Exists(設定ファイルパス))
             {
-                var 設定 = File.ReadAllLines(設定ファイルパス, Encoding.GetEncoding("Shift_JIS"))
-                    .Select(a => a.Split('\t')).Where(a => a.Length == 2).ToDictionary(a => a[0], a => a[1]);
+                var 設定 = DataStore.デフォルトデータファイル読み込み();
                 if (設定.TryGetValue(設定キー_データフォルダ, out var dir) && dir != "") DataDirPath = dir;
                 if (設定.TryGetValue(設定キー_自動送信, out var flag)) 自動送信メールウィンドウ立ち上げフラグ = flag == "1";
             }

@@ -1,8 +1,6 @@
 using Dapper;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using 精算システム_公ます.DB;
 using 精算システム_公ます.Model.EntityDataModel.Master;
 using 精算システム_公ます.Model.EntityDataModel.Master.複合テーブル;
@@ -44,15 +42,11 @@ namespace 精算システム_公ます.Dao
         /// </summary>
         public List<下水道事務所EntityDataModel> Get下水道事務所List()
         {
-            var path = 公ますApplication.DefDirPath + "初期設定.txt";
-            var list = File.Exists(path)
-                ? File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"))
-                    .Where(a => a.StartsWith("下水道事務所"))
-                    .Select(a => a.Split('\t'))
-                    .Where(a => a.Length == 5)
-                    .Select(a => new 下水道事務所EntityDataModel { ID = int.Parse(a[1]), 下水道事務所名 = a[2], お客様サービス課長 = a[3], 並び順 = int.Parse(a[4]) })
-                    .ToList()
-                : new List<下水道事務所EntityDataModel>();
+            var list = 精算システム_公ます.DataStore.デフォルトデータから下水道事務所を取得()
+                .Select(a => a.Split('\t'))
+                .Where(a => a.Length == 5)
+                .Select(a => new 下水道事務所EntityDataModel { ID = int.Parse(a[1]), 下水道事務所名 = a[2], お客様サービス課長 = a[3], 並び順 = int.Parse(a[4]) })
+                .ToList();
             return list.Any() ? list.OrderBy(a => a.並び順).ToList() : Selectお客様サービス課長情報();
         }
 
