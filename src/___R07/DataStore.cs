@@ -525,6 +525,9 @@ namespace 精算システム_公ます
 
                 会社番号 = "1234",
 
+                主たる単価区分_公ます = true,
+                主たる施工区分_昼間工事 = true,
+
                 埋戻工の選択_BF併用 = true,
 
                 改良土運搬工の選択_民間プラント = true,
@@ -613,7 +616,7 @@ namespace 精算システム_公ます
                         viewModel.埋戻工の選択_人力 = true;
                         break;
                     case "1":
-                        viewModel.埋戻工の選択_人力 = true;
+                        viewModel.埋戻工の選択_機械 = true;
                         break;
                     case "2":
                         viewModel.埋戻工の選択_BF併用 = true;
@@ -673,7 +676,7 @@ namespace 精算システム_公ます
                         viewModel.路床掘削_併用 = true;
                         break;
                     case "2":
-                        viewModel.路床掘削_人力 = true;
+                        viewModel.路床掘削_機械 = true;
                         break;
                     case "3":
                         viewModel.路床掘削_BF併用 = true;
@@ -694,7 +697,7 @@ namespace 精算システム_公ます
                         viewModel.路盤砕石掘削_併用 = true;
                         break;
                     case "2":
-                        viewModel.路盤砕石掘削_人力 = true;
+                        viewModel.路盤砕石掘削_機械 = true;
                         break;
                     case "3":
                         viewModel.路盤砕石掘削_BF併用 = true;
@@ -715,7 +718,7 @@ namespace 精算システム_公ます
                         viewModel.路盤遮断砂掘削_併用 = true;
                         break;
                     case "2":
-                        viewModel.路盤遮断砂掘削_人力 = true;
+                        viewModel.路盤遮断砂掘削_機械 = true;
                         break;
                     case "3":
                         viewModel.路盤遮断砂掘削_BF併用 = true;
@@ -742,6 +745,7 @@ namespace 精算システム_公ます
                         viewModel.報告書表示タイプ_代表取締役 = true;
                         break;
                     case "1":
+                        viewModel.報告書表示タイプ_代表取締役 = false;
                         viewModel.報告書表示タイプ_代表取締役社長 = true;
                         break;
                     default:

@@ -109,7 +109,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void 保存した工事を上書き保存して開くと同じ入力と断面が戻る()
+        public void 保存した工事を上書き保存して開くと同じ入力と断面と区分が戻る()
         {
             new 計算タイプService().一時保存(公ます("公ますA", 2, 1));
             new 計算タイプService().一時保存(本復旧単独("本復旧B", 2));
@@ -125,6 +125,8 @@ namespace 精算システム_公ます.Tests
             DataStore.DBToDataStore();
 
             Assert.Equal(保存前, 一覧());
+            var 工事情報 = DataStore.工事情報_保存データ呼出(); // 初期設定.txt に区分のない新しい工事は公ます・昼間
+            Assert.Equal((true, true), (工事情報.主たる単価区分_公ます, 工事情報.主たる施工区分_昼間工事));
             Assert.Equal("公ます精算システム(令和07年度版) ： " + 工事名, _入力画面.フォームタイトル生成());
         }
 

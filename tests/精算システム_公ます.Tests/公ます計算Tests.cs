@@ -17,6 +17,7 @@ using 精算システム_公ます.Model.ViewModel.舗装構成;
 using 精算システム_公ます.Service.計算タイプ;
 using 精算システム_公ます.Service.計算実行;
 using 精算システム_公ます.Util;
+using 精算システム_公ます.Util.Extension;
 using static 精算システム_公ます.Const.公ます属性;
 
 namespace 精算システム_公ます.Tests
@@ -268,7 +269,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void 本復旧計算は舗装のある断面を新しい舗装集計に送り計算実行を閉じ_送った断面には舗装集計が出る()
+        public void 本復旧計算は舗装のある断面を新しい舗装集計に送り計算実行を閉じ_送った断面には舗装集計が出て_舗装集計入力は桝蓋を控除して開く()
         {
             var tag = 公ますを作る();
             using (var form = 開く(tag))
@@ -284,13 +285,20 @@ namespace 精算システム_公ます.Tests
                 Assert.Equal(new[] { "桝1", "取付管1" }, 断面);
                 Assert.True(form.closeFlag);
             }
-            var 舗装集計 = DataStore.舗装集計入力一覧取得().Values.Single();
+            var 一覧 = DataStore.舗装集計入力一覧取得().Single();
+            var 舗装集計 = 一覧.Value;
             Assert.Equal(new[] { "公ますA 桝-1:桝", "公ますA 取-1:舗(車)" }, 舗装集計.舗装集計入力.舗装集計入力DataModelList.SelectMany(a => a.舗装集計_仮復旧面積DataModelList).Select(a => a.施工箇所));
 
             using (var f = new Form17舗装集計先の選択(tag))
             {
                 Assert.All(部品<ListView>(f, "lv断面").Items.Cast<ListViewItem>(), a => Assert.Equal(舗装集計.タイトル, a.SubItems[4].Text));
                 Assert.Equal(舗装集計.タイトル, 部品<ListView>(f, "lv舗装集計").Items[0].Text);
+            }
+            using (var form = new Form07舗装集計入力(new 入力ListViewTag(一覧.Key, 入力画面種別.舗装集計, 入力ListViewTag.LevelEnum.大項目, 舗装集計.タイトル), 舗装入力画面.Mode.舗装集計))
+            {
+                var 仮復旧 = ((ReoGridControl)((TabControl)form.Controls["tabControl1"]).TabPages[0].Controls["rg仮復旧面積_0"]).CurrentWorksheet; // タブの Name は null（Mono の Find は落ちる）
+                Assert.Equal(("小型ます(φ200)", "0.071"), (仮復旧[2, 5].ToString(), 仮復旧[2, 6].ToString()));
+                Assert.Equal(0.729m, 仮復旧[2, 17].ToString().ConvertToDecimal()); // 0.8×1.0 − 0.071
             }
         }
 

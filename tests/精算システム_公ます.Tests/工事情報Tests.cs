@@ -161,12 +161,24 @@ namespace 精算システム_公ます.Tests
             Assert.Equal(肩書き, セル("完了届.xlsx", "代表名タイプ"));
         }
 
-        [Fact]
-        public void デフォルト登録した値で新しい工事が始まる()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void デフォルト登録した値で新しい工事が始まり工事情報画面に出る(bool 機械と社長)
         {
             var 入力 = 入力例();
+            if (機械と社長)
+            {
+                入力.埋戻工の選択_BF併用 = 入力.路床掘削_BF併用 = 入力.路盤砕石掘削_BF併用 = 入力.路盤遮断砂掘削_BF併用 = 入力.報告書表示タイプ_代表取締役 = false;
+                入力.埋戻工の選択_機械 = 入力.路床掘削_機械 = 入力.路盤砕石掘削_機械 = 入力.路盤遮断砂掘削_機械 = 入力.報告書表示タイプ_代表取締役社長 = true;
+            }
             new 工事情報Service().デフォルト登録(入力);
             公ますApplication.データ初期化();
+            using (var form = new Form05工事情報()) // 画面に出た選択のまま OK
+            {
+                form.Show();
+                form.Controls.OfType<Button>().Single(a => a.Text == "OK").PerformClick();
+            }
 
             var 新しい工事 = DataStore.工事情報_保存データ呼出();
             var 登録しない項目 = new[] { "工事番号", "公ます第号", "施工場所", "工期", "共通仮設費", "選任届_", "下水道事務所", "お客さまサービス課長" };

@@ -166,9 +166,13 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J39_添付ファイル作成は添付フォルダを作り件名と本文を出す()
+        public void J39_添付ファイル作成は添付フォルダを作り件名と本文を出し数量は清算値()
         {
             公ますApplication.自動送信メールウィンドウ立ち上げフラグ = false;
+            var 集計 = new 集計表作成Service();
+            var rows = 集計.集計<集計表作成DataModel>();
+            rows.Single(a => a.単価コード == "T13017").清算値 = "1.5"; // 計算値は 2.0
+            集計.保存(rows);
             Assert.True(_入力画面Service.帳票出力(出力帳票.集計表));
             using (var frm = new Form24添付ファイル作成())
             {
@@ -184,7 +188,7 @@ namespace 精算システム_公ます.Tests
             var 合計 = 行(new 完了届内訳書出力Service().Create添付ファイル用データ(), "合計").金額;
             Assert.Contains("合計金額\t" + 合計, File.ReadAllText(Path.Combine(dir, "中央_000123K.txt"), sjis));
             var T = File.ReadAllLines(Path.Combine(dir, "中央_000123T.txt"), sjis);
-            Assert.Contains("T13017\tm2\t2.0\t1900\t3800\t\t昼\t舗装版破砕工\t積込(小型) t≦10cm", T);
+            Assert.Contains("T13017\tm2\t1.5\t1900\t2850\t\t昼\t舗装版破砕工\t積込(小型) t≦10cm", T);
             Assert.Contains("[合計]\t" + 合計, T);
             Assert.True(File.Exists(Path.Combine(dir, "DB_工事データ.png")));
 
@@ -193,8 +197,8 @@ namespace 精算システム_公ます.Tests
             {
                 con.Open();
                 var cmd = con.CreateCommand();
-                cmd.CommandText = "SELECT 金額 FROM 使用単価 WHERE CIVILコード = 'CIVIL-13-017'";
-                Assert.Equal(3800m, Convert.ToDecimal(cmd.ExecuteScalar()));
+                cmd.CommandText = "SELECT 数量_小数第三位 || '|' || 数量_小数第一位 || '|' || 金額 FROM 使用単価 WHERE CIVILコード = 'CIVIL-13-017'";
+                Assert.Equal("1.5|1.5|2850.0", cmd.ExecuteScalar());
             }
         }
 

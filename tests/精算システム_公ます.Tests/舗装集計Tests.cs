@@ -42,6 +42,7 @@ namespace 精算システム_公ます.Tests
                 Assert.Equal("自己負担比率＝ 0.7500", form.Controls.Find("tx自己負担比率_0", true)[0].Text);
                 Assert.Equal(new[] { 6m, 4.5m, 2.25m }, new[] { 舗装[2, 16], 舗装[2, 17], 舗装[2, 22] }.Select(値));
                 Assert.Equal(3m, 値(追加[4, 4]));
+                Assert.Equal(("", ""), (シート(form, "rg路盤復旧_0")[27, 0].ConvertToString(), 舗装[27, 0].ConvertToString())); // 計の行に行番号はない
 
                 ((Button)form.Controls.Find("bt終了", true)[0]).PerformClick();
             }

@@ -674,7 +674,7 @@ namespace 精算システム_公ます
                 }
             };
 
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i < rowCount - 1; i++)
             {
                 sheet[i, 0] = i - 1;
             }
@@ -880,7 +880,7 @@ namespace 精算システム_公ます
                 }
             };
 
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i < rowCount - 1; i++)
             {
                 sheet[i, 0] = i - 1;
             }

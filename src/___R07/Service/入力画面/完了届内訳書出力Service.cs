@@ -51,7 +51,7 @@ namespace 精算システム_公ます.Service.入力画面
         }
 
         /// <summary>
-        /// 集計表の行に単価（施工区分が夜なら深夜間）と金額（清算値があれば清算値×単価）を付け、
+        /// 集計表の行に単価（施工区分が夜なら深夜間）と金額（清算値があれば数量を清算値にして数量×単価）を付け、
         /// 小計（共通仮設費を除く）・共通仮設費（率分）・計・消費税相当額・合計の行を足す
         /// </summary>
         public List<完了届内訳書ExcelDataModel> Create添付ファイル用データ()
@@ -61,7 +61,13 @@ namespace 精算システム_公ます.Service.入力画面
             {
                 var 単価 = 単価Util.単価情報の取得(単価Util.CIVILコードの取得(a.単価コード));
                 a.単価 = a.施工区分.Contains("夜") ? 単価.深夜間 : 単価.昼;
-                a.金額 = 計算Util.金額計算(a.単価, string.IsNullOrWhiteSpace(a.清算値) ? a.合計 : a.清算値);
+                if (!string.IsNullOrWhiteSpace(a.清算値))
+                {
+                    // 添付ファイル（T.txt・使用単価）に渡す数量は金額を計算した清算値
+                    a.合計 = a.清算値;
+                    a.数量[a.数量.Count - 1] = a.清算値.ConvertToDecimal().ConvertTo3DP_Str();
+                }
+                a.金額 = 計算Util.金額計算(a.単価, a.合計);
             }
 
             var 小計 = list.Sum(a => a.金額.ConvertToDecimal());
