@@ -17,7 +17,7 @@ namespace 精算システム_公ます.Util.UI
             DataGridViewTextBoxColumn tmpColumn = new DataGridViewTextBoxColumn
             {
                 Name = dgvColumnProperty.ColumnName,
-                HeaderText = dgvColumnProperty.Title,
+                HeaderText = dgvColumnProperty.Title ?? dgvColumnProperty.ColumnName, // 見出しがなければ列名（Mono は Name を出さない）
                 ReadOnly = dgvColumnProperty.ReadOnly,
                 Visible = dgvColumnProperty.Visible,
                 Width = dgvColumnProperty.Width
