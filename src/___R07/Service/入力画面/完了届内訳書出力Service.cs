@@ -42,7 +42,7 @@ namespace 精算システム_公ます.Service.入力画面
                 foreach (var a in list)
                 {
                     計算表出力Service.書込(内訳書, row++, a.単価コード, a.工種, a.形状, a.単位,
-                        string.IsNullOrWhiteSpace(a.清算値) ? a.合計 : a.清算値, a.単価, a.金額, a.単価区分, a.施工区分, a.備考);
+                        a.合計, a.単価, a.金額, a.単価区分, a.施工区分, a.備考);
                 }
                 con._Excel.Save();
                 path = con._OutPutFileName;
