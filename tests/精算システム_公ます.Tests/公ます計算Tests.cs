@@ -289,11 +289,18 @@ namespace 精算システム_公ます.Tests
             var 舗装集計 = 一覧.Value;
             Assert.Equal(new[] { "公ますA 桝-1:桝", "公ますA 取-1:舗(車)" }, 舗装集計.舗装集計入力.舗装集計入力DataModelList.SelectMany(a => a.舗装集計_仮復旧面積DataModelList).Select(a => a.施工箇所));
 
+            DataStore.入力情報_保存データ呼出()[tag.Key].公ます_詳細.取付管断面List[0].掘削延長 = "3.0";
             using (var f = new Form17舗装集計先の選択(tag))
             {
                 Assert.All(部品<ListView>(f, "lv断面").Items.Cast<ListViewItem>(), a => Assert.Equal(舗装集計.タイトル, a.SubItems[4].Text));
                 Assert.Equal(舗装集計.タイトル, 部品<ListView>(f, "lv舗装集計").Items[0].Text);
+                f.Show();
+                void OK(Form m) => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                開いたら<Form>(m => { 開いたら<Form>(OK, m2 => m2 != m && m2.Text == 公ますApplication.システム名); OK(m); }, m => m.Text == 公ますApplication.システム名); // 確認と完了のメッセージ
+                押す(f, "bt全て上書き");
             }
+            // 全て上書きは断面ごとに自分の行を書き直す
+            Assert.Equal(new[] { "公ますA 桝-1:桝 1.0", "公ますA 取-1:舗(車) 3.0" }, 舗装集計.舗装集計入力.舗装集計入力DataModelList.SelectMany(a => a.舗装集計_仮復旧面積DataModelList).Select(a => a.施工箇所 + " " + a.延長));
             using (var form = new Form07舗装集計入力(new 入力ListViewTag(一覧.Key, 入力画面種別.舗装集計, 入力ListViewTag.LevelEnum.大項目, 舗装集計.タイトル), 舗装入力画面.Mode.舗装集計))
             {
                 var 仮復旧 = ((ReoGridControl)((TabControl)form.Controls["tabControl1"]).TabPages[0].Controls["rg仮復旧面積_0"]).CurrentWorksheet; // タブの Name は null（Mono の Find は落ちる）

@@ -513,21 +513,32 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 				if (w選択舗装集計 != null) {
 					if (item.SubItems[0].Text.StartsWith("桝")) {
 						var w桝_仮復旧面積s = CreateInit_桝_仮復旧面積DataList(new List<公ます断面ViewModel> { w桝断面 }, data, data.タイトル);
-						foreach (var (value, index) in w桝_仮復旧面積s.Select((value, index) => (value, index))) {
-							w選択舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+						foreach (var value in w桝_仮復旧面積s) {
+							仮復旧面積の上書き(w選択舗装集計.舗装集計_仮復旧面積DataModelList, value);
 						}
 					} else {
 						var w取_仮復旧面積s = CreateInit_取付管_仮復旧面積DataList(new List<取付管断面ViewModel> { w取断面 }, data.公ます_詳細.取付管_掘削幅, data.タイトル);
 						var w取_街きょ = CreateInit_取付管_街きょ面積DataList(new List<取付管断面ViewModel> { w取断面 }, data.タイトル);
 
-						foreach (var (value, index) in w取_仮復旧面積s.Select((value, index) => (value, index))) {
-							w選択舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+						foreach (var value in w取_仮復旧面積s) {
+							仮復旧面積の上書き(w選択舗装集計.舗装集計_仮復旧面積DataModelList, value);
 						}
 						foreach (var (value, index) in w取_街きょ.Select((value, index) => (value, index))) {
 							w選択舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
 						}
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// 同じ断面が書いた行（施工箇所が「タイトル 桝-n:」「タイトル 取-n:」まで同じ行）を上書きする（なければそのまま）
+		/// </summary>
+		private static void 仮復旧面積の上書き(List<舗装集計_仮復旧面積DataModel> list, 舗装集計_仮復旧面積DataModel value) {
+			var w断面 = value.施工箇所.Substring(0, value.施工箇所.LastIndexOf(':') + 1);
+			var index = list.FindIndex(a => a.施工箇所?.StartsWith(w断面) == true);
+			if (index >= 0) {
+				list[index] = value;
 			}
 		}
 	}
