@@ -256,7 +256,7 @@ namespace 精算システム_公ます.Service.計算実行
             // 材料List
             List<材料> list材料 = new List<材料>();
             //--桝蓋
-            if (dic桝蓋材料 != null || dic桝蓋材料.Count != 0)
+            if (dic桝蓋材料 != null && dic桝蓋材料.Count != 0)
             {
                 foreach (var v in dic桝蓋材料)
                 {
@@ -288,7 +288,7 @@ namespace 精算システム_公ます.Service.計算実行
                 });
             }
 
-            bool isデフォルト計上フラグ = (!is丸形桝フラグ && dic桝蓋材料.Count != 0 && !is小L型桝フラグ);
+            bool isデフォルト計上フラグ = (!is丸形桝フラグ && dic桝蓋材料 != null && dic桝蓋材料.Count != 0 && !is小L型桝フラグ);
             if (isデフォルト計上フラグ)
             {
                 公ます断面ViewModel 公ます断面Data = 
