@@ -371,6 +371,7 @@ namespace 精算システム_公ます
                 .Where(a => a.地区名.Equals(lvitem.地区名))
                 .Where(a => a.識別番号.Equals(lvitem.識別番号)).FirstOrDefault();
 
+            Clear舗装構成ReoGrid();
             舗装構成BindToReoGrid(edm);
         }
         /// <summary>
