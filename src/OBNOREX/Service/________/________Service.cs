@@ -427,7 +427,7 @@ namespace 精算システム_公ます.Service.舗装集計計算実行
             if(!string.IsNullOrWhiteSpace(dm.舗装控除面積))
             {
                 sb.Append("－");
-                sb.Append(dm.舗装控除名称.StrConvertTo3DP_Str());
+                sb.Append(dm.舗装控除名称);
             }
 
             return sb.ToString();
