@@ -924,7 +924,11 @@ namespace 精算システム_公ます
                     case Form25保存確認.保存.新規保存:
                         var frm1 = new Form11保存選択();
                         frm1.ShowDialog();
-                        if (string.IsNullOrEmpty(frm1.登録工事名)) return;
+                        if (string.IsNullOrEmpty(frm1.登録工事名))
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
 
                         _入力画面Service.新規保存(frm1.登録工事名);
                         Text = _入力画面Service.フォームタイトル生成();
