@@ -469,7 +469,7 @@ namespace 精算システム_公ます
                 //復旧タイプ変更時の処理
                 dropdownListCell_復旧タイプ.SelectedItemChanged += (s, e) =>
                 {
-                    var 公ます路面状況キー = _公ます路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum].ToString())).Select(a => a.Key).FirstOrDefault();
+                    var 公ます路面状況キー = _公ます路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum]?.ToString())).Select(a => a.Key).FirstOrDefault();
                     //画面表示に合わせて更新
                     公ます復旧タイプ変更(index, 公ます路面状況キー, sheet);//更新
                 };

@@ -190,7 +190,7 @@ namespace 精算システム_公ます
 
                 cbxCell復旧.SelectedItemChanged += (s, e) =>
                 {
-                    var key = _取付管路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum].ToString())).Select(a => a.Key).FirstOrDefault();
+                    var key = _取付管路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum]?.ToString())).Select(a => a.Key).FirstOrDefault();
                     取付管復旧タイプ変更(countNum, key, sheet);
                 };
 
