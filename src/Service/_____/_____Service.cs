@@ -168,7 +168,7 @@ namespace 精算システム_公ます.Service.計算タイプ
                             result.舗装集計入力.舗装集計入力DataModelList.Add(new 舗装集計入力DataModel
                             {
                                 舗装集計入力ID = Guid.NewGuid().ToString(),
-                                単価区分CODE = 0,
+                                単価区分CODE = 1,
                                 タイトル = viewModel.舗装集計viewModel.DataList[i].備考,
                                 舗装集計_追加工種DataModelList = Create追加工種デフォルトList(is本復旧単独Data: false)
                             }
