@@ -109,7 +109,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void 保存した工事を上書き保存して開くと同じ入力と断面と区分が戻る()
+        public void 保存した工事を上書き保存して開くと同じ入力と断面と区分が戻り_全て消して上書きすると空で開く()
         {
             new 計算タイプService().一時保存(公ます("公ますA", 2, 1));
             new 計算タイプService().一時保存(本復旧単独("本復旧B", 2));
@@ -128,6 +128,16 @@ namespace 精算システム_公ます.Tests
             var 工事情報 = DataStore.工事情報_保存データ呼出(); // 初期設定.txt に区分のない新しい工事は公ます・昼間
             Assert.Equal((true, true), (工事情報.主たる単価区分_公ます, 工事情報.主たる施工区分_昼間工事));
             Assert.Equal("公ます精算システム(令和07年度版) ： " + 工事名, _入力画面.フォームタイトル生成());
+
+            foreach (var key in DataStore.入力情報_保存データ呼出().Keys.ToList())
+            {
+                _入力画面.ContextMenu_削除(new 入力ListViewTag(key, 入力画面種別.公ます, LevelEnum.大項目, ""));
+            }
+            _入力画面.更新();
+            公ますApplication.データ初期化();
+            公ますApplication.工事名 = 工事名;
+            DataStore.DBToDataStore();
+            Assert.Empty(DataStore.入力情報_保存データ呼出());
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace 精算システム_公ます.Dao.入力画面
                 }
 
                 //入力情報、公ます詳細、公ます_断面、公ます_舗装構成、公ます_舗装構成詳細、取付管_断面、取付管_舗装構成、取付管_舗装構成詳細
-                if (登録情報dto.入力情報List.Any())
+                if (登録情報dto.入力情報List != null)
                 {
                     using (OleDbTransaction transaction = db.BeginTransaction())
                     {
@@ -63,7 +63,7 @@ namespace 精算システム_公ます.Dao.入力画面
                     }
 
                     //断面_舗装集計、舗装集計入力、舗装集計入力_仮復旧、舗装集計入力_路盤復旧、舗装集計入力_舗装復旧、舗装集計入力_街きょ面積、舗装集計入力_関連補修工事、舗装集計入力_追加工種、舗装構成、舗装構成詳細
-                    if (登録情報dto.舗装集計入力List.Any())
+                    if (登録情報dto.舗装集計入力List != null)
                     {
                         using (OleDbTransaction transaction = db.BeginTransaction())
                         {
@@ -91,7 +91,7 @@ namespace 精算システム_公ます.Dao.入力画面
                     }
 
                     //本復旧単独_入力情報、本復旧単独_仮復旧、本復旧単独_路盤復旧、本復旧単独_舗装復旧、本復旧単独_街きょ面積、本復旧単独_関連補修工事、本復旧単独_追加工種
-                    if (登録情報dto.本復旧単独List.Any())
+                    if (登録情報dto.本復旧単独List != null)
                     {
                         using (OleDbTransaction transaction = db.BeginTransaction())
                         {
@@ -118,7 +118,7 @@ namespace 精算システム_公ます.Dao.入力画面
                     }
 
                     //集計表修正
-                    if (登録情報dto.集計表_修正List.Any())
+                    if (登録情報dto.集計表_修正List != null)
                     {
                         using (OleDbTransaction transaction = db.BeginTransaction())
                         {
