@@ -20,10 +20,11 @@ namespace System.Data.OleDb
             _inner = inner;
         }
 
+        // Access の「SELECT @@IDENTITY」（直前の INSERT の自動採番値）は SQLite の last_insert_rowid() にあたる
         public override string CommandText
         {
             get => _inner.CommandText;
-            set => _inner.CommandText = value;
+            set => _inner.CommandText = value == "SELECT @@IDENTITY" ? "SELECT last_insert_rowid()" : value;
         }
 
         public override int CommandTimeout

@@ -24,7 +24,7 @@ namespace 精算システム_公ます.Dao.舗装構成
             実行((db, tran) =>
             {
                 db.Execute("INSERT INTO 舗装構成 (地区名, 識別番号, 舗装名称, 歩車道区分, 作成日時, 更新日時) VALUES (@地区名, @識別番号, @舗装名称, @歩車道区分, @作成日時, @更新日時)", 舗装構成, tran);
-                var id = db.ExecuteScalar<int>("SELECT last_insert_rowid()", null, tran);
+                var id = db.ExecuteScalar<int>("SELECT @@IDENTITY", null, tran);
                 詳細List.ForEach(a => a.舗装構成ID = id);
                 db.Execute(詳細登録SQL, 詳細List, tran);
                 if (地区名 != null)
