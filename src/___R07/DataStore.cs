@@ -782,6 +782,10 @@ namespace 精算システム_公ます
             foreach (var item in lines)
             {
                 string[] strings = item.Split('\t');
+                if (strings.Length < 2)
+                {
+                    continue;
+                }
                 if (strings.Length < 3)
                 {
                     dic.Add(strings[0], strings[1]);
