@@ -1213,7 +1213,7 @@ namespace 精算システム_公ます.Service.入力画面
                     subList2.AddRange(
                         Create舗装構成("委託復旧", 舗装構成.舗装構成_委託復旧));
                     subList3.AddRange(
-                        Create舗装構成("本復旧", 舗装構成.舗装構成_本復旧));
+                        Create舗装構成("本復旧", 舗装構成.舗装構成_本復旧, true));
                     subList1.Add(endChar2);
                     subList2.Add(endChar2);
                     subList3.Add(endChar2);
