@@ -496,7 +496,7 @@ namespace 精算システム_公ます.Service.計算実行
             // 準備
             準備(dataList);
 
-            while(dataList.Where(a => { return a.Cal_平均掘削深.Equals(0); }).Count() > 0)
+            while(dataList.Where(a => { return string.IsNullOrEmpty(a.Cal_上流側掘削深) || string.IsNullOrEmpty(a.Cal_下流側掘削深); }).Count() > 0)
             {
                 // 調整
                 調整(dataList);
@@ -507,6 +507,9 @@ namespace 精算システム_公ます.Service.計算実行
                 // 比例按分計算
                 比例按分計算(dataList);
             }
+
+            // 平均掘削深計算
+            平均掘削深計算(dataList);
         }
 
         /// <summary>
