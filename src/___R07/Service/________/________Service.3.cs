@@ -50,20 +50,27 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 								}
 							} else {
 								//施工区分と復旧タイプを比較して一致しないものがあるか比較する
+								var wIs一致 = false;
 								foreach (var kvp in w舗装構成DIC.ToDictionary(a => a.Key, a => a.Value)) {
 									var wItem = kvp.Key;
 									if (wItem.施工区分CODE.Equals(w施工区分)) {
 										if (wItem.復旧タイプCODE.Equals(w復旧タイプ)) {
-											if (舗装Util.舗装構成の比較(w舗装情報, w断面VM.舗装構成)) {
+											if (舗装Util.舗装構成の比較(kvp.Value, w断面VM.舗装構成)) {
 												var wAdd_断面Key = (kvp.Key.舗装ID, w施工区分, w復旧タイプ);
-												w桝DIC[wAdd_断面Key].Add(w断面VM);
-
+												if (w桝DIC.ContainsKey(wAdd_断面Key)) {
+													w桝DIC[wAdd_断面Key].Add(w断面VM);
+												} else {
+													w桝DIC.Add(wAdd_断面Key, new List<公ます断面ViewModel> { w断面VM });
+												}
+												wIs一致 = true;
 												break;
 											}
 										}
 									}
+								}
 
-									//条件に一致する物がない場合は新規で追加する
+								//条件に一致する物がない場合は新規で追加する
+								if (!wIs一致) {
 									var wNewKey = Guid.NewGuid().ToString();
 									w舗装構成DIC.Add((wNewKey, w施工区分, w復旧タイプ), w断面VM.舗装構成);
 									if (w桝DIC.ContainsKey((wNewKey, w施工区分, w復旧タイプ))) {
@@ -71,7 +78,6 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 									} else {
 										w桝DIC.Add((wNewKey, w施工区分, w復旧タイプ), new List<公ます断面ViewModel> { w断面VM });
 									}
-									break;
 								}
 							}
 						} else {
@@ -101,20 +107,27 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 								}
 							} else {
 								//施工区分と復旧タイプを比較して一致しないものがあるか比較する
+								var wIs一致 = false;
 								foreach (var kvp in w舗装構成DIC.ToDictionary(a => a.Key, a => a.Value)) {
 									var wItem = kvp.Key;
 									if (wItem.施工区分CODE.Equals(w施工区分)) {
 										if (wItem.復旧タイプCODE.Equals(w復旧タイプ)) {
-											if (舗装Util.舗装構成の比較(w舗装情報, w断面VM.舗装構成)) {
+											if (舗装Util.舗装構成の比較(kvp.Value, w断面VM.舗装構成)) {
 												var wAdd_断面Key = (kvp.Key.舗装ID, w施工区分, w復旧タイプ);
-												w管DIC[wAdd_断面Key].Add(w断面VM);
-
-												continue;
+												if (w管DIC.ContainsKey(wAdd_断面Key)) {
+													w管DIC[wAdd_断面Key].Add(w断面VM);
+												} else {
+													w管DIC.Add(wAdd_断面Key, new List<取付管断面ViewModel> { w断面VM });
+												}
+												wIs一致 = true;
+												break;
 											}
 										}
 									}
+								}
 
-									//条件に一致する物がない場合は新規で追加する
+								//条件に一致する物がない場合は新規で追加する
+								if (!wIs一致) {
 									var wNewKey = Guid.NewGuid().ToString();
 									w舗装構成DIC.Add((wNewKey, w施工区分, w復旧タイプ), w断面VM.舗装構成);
 									if (w管DIC.ContainsKey((wNewKey, w施工区分, w復旧タイプ))) {
@@ -122,7 +135,6 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 									} else {
 										w管DIC.Add((wNewKey, w施工区分, w復旧タイプ), new List<取付管断面ViewModel> { w断面VM });
 									}
-									break;
 								}
 							}
 						} else {
@@ -202,7 +214,7 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 				// 幅入力用
 				var w幅 = string.IsNullOrWhiteSpace(item.掘削幅) ? vm入力List.公ます_詳細.公ます_掘削幅 : item.掘削幅;
 				// タイプ入力用
-				var w桝タイプ = CacheDataStore.桝List.Where(a => a.ComboBoxCode.Equals(vm入力List.公ます_詳細.公ます_新設桝CODE)).Select(a => a.名称).FirstOrDefault();
+				var w桝タイプ = CacheDataStore.桝List.Where(a => a.ComboBoxCode.Equals(vm入力List.公ます_詳細.公ます_新設桝CODE)).Select(a => a.名称).FirstOrDefault() ?? string.Empty;
 				if (w桝タイプ.Contains("丸桝")) {
 					if (vm入力List.公ます_詳細.公ます_新設桝蓋CODE == 公ます属性.新設桝蓋.Co蓋.GetHashCode()) {
 						w桝タイプ += "(Co蓋)";
