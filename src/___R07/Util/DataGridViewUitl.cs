@@ -51,15 +51,12 @@ namespace 精算システム_公ます.Util.UI
 
             if (dgvColumnProperty.DataSouceNumKey == null)
             {
-                tmpColumn.DataSource = dgvColumnProperty.DataSouceStringKey;
+                SetDataSource(tmpColumn, dgvColumnProperty.DataSouceStringKey);
             }
             else
             {
-                tmpColumn.DataSource = dgvColumnProperty.DataSouceNumKey;
+                SetDataSource(tmpColumn, dgvColumnProperty.DataSouceNumKey);
             }
-
-            tmpColumn.ValueMember = "CODE";
-            tmpColumn.DisplayMember = "NAME";
             
             tmpColumn.Name = dgvColumnProperty.ColumnName;
             tmpColumn.HeaderText= dgvColumnProperty.Title;
@@ -83,6 +80,22 @@ namespace 精算システム_公ます.Util.UI
                     break;
             }
             return tmpColumn;
+        }
+
+        private static void SetDataSource(DataGridViewComboBoxColumn column, object? source)
+        {
+            if (source is System.Collections.IDictionary)
+            {
+                column.DataSource = new BindingSource(source, null);
+                column.ValueMember = "Key";
+                column.DisplayMember = "Value";
+            }
+            else
+            {
+                column.DataSource = source;
+                column.ValueMember = "CODE";
+                column.DisplayMember = "NAME";
+            }
         }
 
        
