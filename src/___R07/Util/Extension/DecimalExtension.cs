@@ -56,7 +56,7 @@ namespace 精算システム_公ます.Util.Extension
                         w1 = Math.Ceiling(w1 * 10000) / 10000;
                     }
 
-                    d = Math.Round(w1 * 1000) / 1000;
+                    d = flg1 ? Math.Truncate(w1 * 1000) / 1000 : Math.Ceiling(w1 * 1000) / 1000;
 
 
                     if (flg1)
