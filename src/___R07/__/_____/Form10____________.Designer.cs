@@ -50,6 +50,7 @@ namespace 精算システム_公ます
         private void btOK_Click(object sender, EventArgs e)
         {
             _公ます計算パターンの追加Service.追加(BindToViewModel());
+            タイトル = txタイトル.Text;
             this.Close();
         }
 
