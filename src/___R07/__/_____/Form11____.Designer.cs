@@ -19,6 +19,8 @@ namespace 精算システム_公ます
 
         private System.Windows.Forms.TextBox tb保存先;
 
+        private bool _保存押下 = false;
+
         Service.保存.保存Service _保存Service
             = new Service.保存.保存Service();
 
@@ -71,6 +73,7 @@ namespace 精算システム_公ます
                 return;
             }
 
+            _保存押下 = true;
             this.Close();
         }
 
@@ -181,7 +184,7 @@ namespace 精算システム_公ます
         private void Form11保存選択_FormClosing(object sender, FormClosingEventArgs e)
         {
             var viewModel = BindToViewModel();
-            if (_保存Service.ExsistDataDir(viewModel.保存先フォルダ名))
+            if (!_保存押下 || _保存Service.ExsistDataDir(viewModel.保存先フォルダ名))
             {
                 this.登録工事名 = string.Empty;
             }
