@@ -267,8 +267,8 @@ namespace 精算システム_公ます.Service.添付ファイル作成
                             var 本復旧面積 = value舗装集計.計算諸元List.Where(a => a.タイプ == "舗装面積合計").Select(a => a.計算値).FirstOrDefault();
 
                             var sb本復旧情報 = new StringBuilder(添付ファイルテキスト.本復旧情報, 512);
-                            sb本復旧情報.Replace("<-舗装番号->", 地区名);
-                            sb本復旧情報.Replace("<-地区名->", 舗装識別番号);
+                            sb本復旧情報.Replace("<-舗装番号->", 舗装識別番号);
+                            sb本復旧情報.Replace("<-地区名->", 地区名);
                             sb本復旧情報.Replace("<-舗装名称->", 舗装名称);
                             sb本復旧情報.Replace("<-仮復旧面積->", 仮復旧面積);
                             sb本復旧情報.Replace("<-本復旧面積->", 本復旧面積);
@@ -293,8 +293,8 @@ namespace 精算システム_公ます.Service.添付ファイル作成
                                 value舗装集計.計算諸元List.Where(a => a.タイプ == "舗装面積合計").Select(a => a.計算値).FirstOrDefault();
 
                             var sb本復旧情報 = new StringBuilder(添付ファイルテキスト.本復旧情報, 512);
-                            sb本復旧情報.Replace("<-舗装番号->", 地区名);
-                            sb本復旧情報.Replace("<-地区名->", 舗装識別番号);
+                            sb本復旧情報.Replace("<-舗装番号->", 舗装識別番号);
+                            sb本復旧情報.Replace("<-地区名->", 地区名);
                             sb本復旧情報.Replace("<-舗装名称->", 舗装名称);
                             sb本復旧情報.Replace("<-仮復旧面積->", 仮復旧面積);
                             sb本復旧情報.Replace("<-本復旧面積->", 本復旧面積);
