@@ -158,7 +158,9 @@ namespace 精算システム_公ます
 		{
 			foreach (var (value, index) in vm.計算DataList.Select((value, index) => (value, index)))
 			{
-				unvell.ReoGrid.Worksheet w = ((unvell.ReoGrid.ReoGridControl)tbメイン.TabPages[index].Controls["rg_計算実行_" + index.ToString()]).CurrentWorksheet;
+				// 計算データは舗装構成のある箇所だけなので、対応するタブ位置を求める
+				var tabIndex = _data.舗装集計入力DataModelList.Select((a, i) => (a, i)).Where(x => x.a.舗装構成 != null).ElementAt(index).i;
+				unvell.ReoGrid.Worksheet w = ((unvell.ReoGrid.ReoGridControl)tbメイン.TabPages[tabIndex].Controls["rg_計算実行_" + tabIndex.ToString()]).CurrentWorksheet;
 
 				var row = 1;
 				row = _舗装集計計算実行ReoGridHelper.BindToGridView共通(value.計算諸元List, w, "計算諸元", row, is公ます: false);
