@@ -483,7 +483,7 @@ namespace 精算システム_公ます
             sheet.Ranges[0, 0, 2, 16].IsReadonly = true; // 1行目と2行目の0列目から16列目をロック
             sheet.Ranges[102, 0, 1, 18].IsReadonly = true; // 描画行をロック
             sheet.Ranges[0, 6, 103, 1].IsReadonly = true; // 面積をロック
-            sheet.Ranges[0, 18, 103, 1].IsReadonly = true; // 面積をロック
+            sheet.Ranges[0, 17, 103, 1].IsReadonly = true; // 面積をロック
 
             sheet.FreezeToCell("B3");
 
@@ -1027,8 +1027,8 @@ namespace 精算システム_公ます
                     if (!string.IsNullOrWhiteSpace(cell))
                     {
                         街きょEntityDataModel 街きょModel = _舗装集計入力Service.街きょブロックタイプの取得(cell);
-                        sheet.Cells[e.Cell.Row, e.Cell.Column + 1].Data = 街きょModel.後厚m;
-                        sheet.Cells[e.Cell.Row, e.Cell.Column + 2].Data = 街きょModel.前厚m;
+                        sheet.Cells[e.Cell.Row, e.Cell.Column + 1].Data = 街きょModel.前厚m;
+                        sheet.Cells[e.Cell.Row, e.Cell.Column + 2].Data = 街きょModel.後厚m;
                         sheet.Cells[e.Cell.Row, e.Cell.Column + 3].Data = 街きょModel.基礎Co厚m;
                         sheet.Cells[e.Cell.Row, e.Cell.Column + 4].Data = 街きょModel.砕石厚m;
                     }
