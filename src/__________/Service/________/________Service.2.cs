@@ -121,17 +121,17 @@ namespace 精算システム_公ます.Service.舗装集計計算実行
                         r計算諸元List.Add(new 計算諸元
                         {
                             タイプ = i == 0 ? "街きょ面積" : string.Empty,
-                            式 = $"{dm.施工箇所}:{dm.ブロックタイプ} 施工延長×施工幅{街きょ_舗装控除名称作成(dm)}＝{dm.施工延長.StrConvertTo3DP_Str()}×{dm.施工幅.StrConvertTo3DP_Str()}{街きょ_舗装控除面積作成(dm)}＝{dm.街きょ面積.StrConvertTo3DP_Str()}{Environment.NewLine}自己負担面積＝{dm.街きょ面積.StrConvertTo3DP_Str()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用()}",
+                            式 = $"{dm.施工箇所}:{dm.ブロックタイプ} 施工延長×施工幅{街きょ_舗装控除名称作成(dm)}＝{dm.施工延長.StrConvertTo3DP_Str()}×{dm.施工幅.StrConvertTo3DP_Str()}{街きょ_舗装控除面積作成(dm)}＝{dm.街きょ面積.StrConvertTo3DP_Str()}{Environment.NewLine}自己負担面積＝{dm.街きょ面積.StrConvertTo3DP_Str()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{dm.自己負担面積.StrConvertTo3DP_Str()}",
                             計算値 = dm.街きょ面積.StrConvertTo3DP_Str(),
-                            清算値 = 計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用(),
+                            清算値 = dm.自己負担面積.StrConvertTo3DP_Str(),
                             単位 = 単位.面積
                         });
                         r試算表用計算諸元List.Add(new 試算表用計算諸元
                         {
                             タイプ = $"【{sekougasyo}】",
-                            式 = $"{dm.施工箇所}:{dm.ブロックタイプ} 施工延長×施工幅{街きょ_舗装控除名称作成(dm)}＝{dm.施工延長.StrConvertTo3DP_Str()}×{dm.施工幅.StrConvertTo3DP_Str()}{街きょ_舗装控除面積作成(dm)}＝{dm.街きょ面積.StrConvertTo3DP_Str()}{Environment.NewLine}自己負担面積＝{dm.街きょ面積.StrConvertTo3DP_Str()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用()}",
+                            式 = $"{dm.施工箇所}:{dm.ブロックタイプ} 施工延長×施工幅{街きょ_舗装控除名称作成(dm)}＝{dm.施工延長.StrConvertTo3DP_Str()}×{dm.施工幅.StrConvertTo3DP_Str()}{街きょ_舗装控除面積作成(dm)}＝{dm.街きょ面積.StrConvertTo3DP_Str()}{Environment.NewLine}自己負担面積＝{dm.街きょ面積.StrConvertTo3DP_Str()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{dm.自己負担面積.StrConvertTo3DP_Str()}",
                             計算値 = dm.街きょ面積.StrConvertTo3DP_Str(),
-                            清算値 = 計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用(),
+                            清算値 = dm.自己負担面積.StrConvertTo3DP_Str(),
                             単位 = 単位.面積
                         });
                     }
