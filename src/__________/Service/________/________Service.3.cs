@@ -168,11 +168,11 @@ namespace 精算システム_公ます.Service.舗装集計計算実行
                         if (計算諸元.仮復旧_他企業面積合計 > 0)
                         {
                             s計算式_文字W = "舗装版切断工(斜め切断)＝切断入力値×自己負担率";
-                            s計算式_数式W = $"{s計算厚.ConvertTo3DP_Str_計算用()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{s斜め切断.ConvertTo3DP_Str_計算用()}";
+                            s計算式_数式W = $"{data.斜め切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用()}×{計算諸元.自己負担率.ConvertTo4DP_Str()}＝{s斜め切断.ConvertTo3DP_Str_計算用()}";
                         }
                         else
                         {
-                            s計算式_文字W = "舗装版切断工(斜め切断)＝" + data.切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用();
+                            s計算式_文字W = "舗装版切断工(斜め切断)＝" + data.斜め切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用();
                             s計算式_数式W = string.Empty;
                         }
 
@@ -201,7 +201,7 @@ namespace 精算システム_公ます.Service.舗装集計計算実行
 
                         var s計算式_文字處分工 = $"As厚×As厚×切断延長/2";
 
-                        var s計算式_数式處分工 = $"{s計算厚}×{s計算厚}×{data.切断延長}/2＝{s計算厚2.ConvertTo3DP_Str_計算用()}";
+                        var s計算式_数式處分工 = $"{s計算厚}×{s計算厚}×{s斜め切断.ConvertTo3DP_Str_計算用()}/2＝{s計算厚2.ConvertTo3DP_Str_計算用()}";
 
                         var 単価情報3 = 単価Util.単価情報の取得_アスコン等処分工("As", item.施工区分CODE,_is本復旧単独);
 
