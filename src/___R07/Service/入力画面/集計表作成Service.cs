@@ -108,7 +108,7 @@ namespace 精算システム_公ます.Service.入力画面
                 var 入力 = data.種別 == 入力画面種別.舗装集計 ? data.舗装集計入力 : data.本復旧単独入力;
                 if (入力?.舗装集計計算実行vm == null) yield break;
                 foreach (var (x, i) in 入力.舗装集計計算実行vm.計算DataList.Select((x, i) => (x, i)))
-                    yield return ($"箇所({i + 1})", 入力.舗装集計入力DataModelList.ElementAtOrDefault(i)?.舗装構成?.舗装名称 ?? "", x);
+                    yield return ($"箇所({i + 1})", 入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAtOrDefault(i)?.舗装構成?.舗装名称 ?? "", x);
             }
         }
 
