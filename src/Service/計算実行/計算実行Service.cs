@@ -58,10 +58,8 @@ namespace 精算システム_公ます.Service.計算実行
         var minus材料List = new List<材料>();
         var not_exist材料List = new List<材料>();
 
-        foreach (var (ValueTask, IndexOutOfRangeException) in infoDetail.計算実行vm.ます全体計算vm.材料List.Select((ValueTask, IndexOutOfRangeException) => (ValueTask, IndexOutOfRangeException)))
+        foreach (var (item, index) in infoDetail.計算実行vm.ます全体計算vm.材料List.Select((item, index) => (item, index)))
         {
-          var item = ValueTask;
-
           //全体の復旧材料と被ったやつを削除する
           foreach (var m in vm.ます全体計算vm.材料List.Where(a => a.CIVILコード != item.CIVILコード && a.CIVILコード == item.デフォルト材料CIVILコード && item.デフォルト材料単価フラグ))
           {
@@ -88,10 +86,8 @@ namespace 精算システム_公ます.Service.計算実行
         var 取付_not_exist材料List = new List<材料>();
         var 取付_minus材料List = new List<材料>();
 
-        foreach (var (ValueTask, IndexOutOfRangeException) in infoDetail.計算実行vm.取付管全体計算vm.材料List.Select((ValueTask, IndexOutOfRangeException) => (ValueTask, IndexOutOfRangeException)))
+        foreach (var (item, index) in infoDetail.計算実行vm.取付管全体計算vm.材料List.Select((item, index) => (item, index)))
         {
-          var item = ValueTask;
-
           //全体の復旧材料と被ったやつを削除する
           foreach (var m in vm.取付管全体計算vm.材料List.Where(a => a.CIVILコード != item.CIVILコード && a.CIVILコード == item.デフォルト材料CIVILコード && item.デフォルト材料単価フラグ))
           {
