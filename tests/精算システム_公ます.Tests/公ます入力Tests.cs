@@ -14,7 +14,7 @@ using 精算システム_公ます.Service.計算タイプ;
 namespace 精算システム_公ます.Tests
 {
     /// <summary>
-    /// J22・J23：公ます入力（Form06）で入力し、閉じて開き直す
+    /// 公ます入力（Form06）で入力し、閉じて開き直す
     /// </summary>
     public class 公ます入力Tests
     {

@@ -84,7 +84,7 @@ namespace 精算システム_公ます.Tests
         private static 完了届内訳書ExcelDataModel 行(List<完了届内訳書ExcelDataModel> list, string key) => list.Single(a => a.Key == key);
 
         [Fact]
-        public void J35_計算表は入力データごとに計算行を工事フォルダに書く()
+        public void 計算表は入力データごとに計算行を工事フォルダに書く()
         {
             Assert.False(_入力画面Service.IsNewData());
             Assert.True(_入力画面Service.帳票出力(出力帳票.計算表));
@@ -100,7 +100,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J36_集計表は数量を単価コードごとに入力データ別に出し清算値と備考を保存して開き直しても出す()
+        public void 集計表は数量を単価コードごとに入力データ別に出し清算値と備考を保存して開き直しても出す()
         {
             Assert.True(_入力画面Service.帳票出力(出力帳票.集計表));
             using (var frm = new 集計表作成())
@@ -134,7 +134,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J37_完了届内訳書は集計に単価と金額と共通仮設費と消費税を付けて書く()
+        public void 完了届内訳書は集計に単価と金額と共通仮設費と消費税を付けて書く()
         {
             Assert.True(_入力画面Service.帳票出力(出力帳票.完了届_内訳書));
             new 完了届内訳書出力Service().Export();
@@ -151,7 +151,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J38_図面配置は工事フォルダにExcel図化のCSVとxlsmを置く()
+        public void 図面配置は工事フォルダにExcel図化のCSVとxlsmを置く()
         {
             Assert.True(DataStore.入力情報_保存データ呼出().Any());
             new 図面配置CSV出力Service().出力();
@@ -166,7 +166,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J39_添付ファイル作成は添付フォルダを作り件名と本文を出し数量は清算値()
+        public void 添付ファイル作成は添付フォルダを作り件名と本文を出し数量は清算値()
         {
             公ますApplication.自動送信メールウィンドウ立ち上げフラグ = false;
             var 集計 = new 集計表作成Service();
@@ -203,7 +203,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void J40_自動送信でメールを開く設定は設定ファイルに残る()
+        public void 自動送信でメールを開く設定は設定ファイルに残る()
         {
             try
             {
