@@ -141,6 +141,24 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
+        public void 閉じるときの新規保存で保存選択を保存せずに閉じると入力画面は開いたままで保存しない()
+        {
+            new 計算タイプService().一時保存(公ます("公ますA", 1, 1));
+            var 工事名 = テスト環境.新しい工事名();
+            using (var frm = new Form02入力画面())
+            {
+                frm.Show();
+                公ます計算Tests.開いたら<Form25保存確認>(f => 公ます計算Tests.押す(f, "bt新規保存"));
+                公ます計算Tests.開いたら<Form11保存選択>(f => { f.Controls.Find("txフォルダ名", true)[0].Text = 工事名; f.Close(); });
+                frm.Close();
+
+                Assert.True(frm.Visible);
+                Assert.False(_入力画面.ExsistDataDir(工事名));
+                frm.Hide();
+            }
+        }
+
+        [Fact]
         public void 既にある工事名へは新規保存しない()
         {
             var 工事名 = テスト環境.新しい工事名();

@@ -82,7 +82,7 @@ namespace 精算システム_公ます.Tests
             => typeof(Worksheet).GetMethod("RaiseCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ws, new object[] { ws.Cells[row, col] });
 
         /// <summary>モーダルの画面が開いたら操作する（ShowDialog の中で動くタイマー）</summary>
-        private static void 開いたら<TForm>(Action<TForm> 操作, Func<TForm, bool> 条件 = null) where TForm : Form
+        internal static void 開いたら<TForm>(Action<TForm> 操作, Func<TForm, bool> 条件 = null) where TForm : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -95,7 +95,7 @@ namespace 精算システム_公ます.Tests
             timer.Start();
         }
 
-        private static void 押す(Control parent, string name) => 部品<Button>(parent, name).PerformClick();
+        internal static void 押す(Control parent, string name) => 部品<Button>(parent, name).PerformClick();
 
         private static 計算実行ViewModel 保存した計算書(入力ListViewTag tag) => DataStore.入力情報_保存データ呼出()[tag.Key].公ます_詳細.計算実行vm;
 
