@@ -166,7 +166,7 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
-        public void 添付ファイル作成は添付フォルダを作り件名と本文を出し数量は清算値()
+        public void 添付ファイル作成は添付フォルダを作り件名と本文を出し数量は清算値_舗装番号は識別番号と地区名()
         {
             公ますApplication.自動送信メールウィンドウ立ち上げフラグ = false;
             var 集計 = new 集計表作成Service();
@@ -186,7 +186,9 @@ namespace 精算システム_公ます.Tests
             var dir = Path.Combine(公ますApplication.データフォルダ(), "添付ファイル");
             var sjis = Encoding.GetEncoding("Shift_JIS");
             var 合計 = 行(new 完了届内訳書出力Service().Create添付ファイル用データ(), "合計").金額;
-            Assert.Contains("合計金額\t" + 合計, File.ReadAllText(Path.Combine(dir, "中央_000123K.txt"), sjis));
+            var K = File.ReadAllText(Path.Combine(dir, "中央_000123K.txt"), sjis);
+            Assert.Contains("合計金額\t" + 合計, K);
+            Assert.Contains("[舗装番号]\t1\u3000中央区：車道 As", K);
             var T = File.ReadAllLines(Path.Combine(dir, "中央_000123T.txt"), sjis);
             Assert.Contains("T13017\tm2\t1.5\t1900\t2850\t\t昼\t舗装版破砕工\t積込(小型) t≦10cm", T);
             Assert.Contains("[合計]\t" + 合計, T);
