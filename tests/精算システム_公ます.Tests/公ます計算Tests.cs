@@ -310,6 +310,29 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
+        public void 新規の舗装集計に追加は舗装の同じ断面を一つの箇所にまとめる()
+        {
+            var tag = 公ますを作る();
+            new Service.入力.入力画面Service().ContextMenu_追加(new 入力ListViewTag(tag.Key, 入力画面種別.公ます, 入力ListViewTag.LevelEnum.小項目, "", 0, 入力ListViewTag.公ます中項目Enum.取付管));
+            var d = DataStore.入力情報_保存データ呼出()[tag.Key].公ます_詳細;
+            foreach (var 管 in d.取付管断面List) // 取付管の二つの断面は、桝と同じ舗装の本復旧の表層だけを 40 にしたもの
+            {
+                管.路面状況CODE = 1; 管.掘削延長 = "2.0"; 管.掘削深_上流 = "1.0"; 管.掘削深_下流 = "1.2";
+                管.舗装構成 = As舗装();
+                管.舗装構成.舗装構成_本復旧 = new 舗装構成DataModel { 表層1_名称CODE = "P01", 表層1_厚 = "40", 路盤1_名称CODE = "P07", 路盤1_厚 = "150" };
+            }
+            d.計算実行vm = new 計算実行Service().CreateViewModel(tag);
+            using (var f = new Form17舗装集計先の選択(tag))
+            {
+                f.Show();
+                開いたら<Form>(m => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(), m => m.Text == 公ますApplication.システム名);
+                押す(f, "bt新規追加");
+            }
+            Assert.Equal(new[] { "公ますA 桝-1:桝", "公ますA 取-1:舗(車),公ますA 取-2:舗(車)" },
+                DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Select(a => string.Join(",", a.舗装集計_仮復旧面積DataModelList.Select(b => b.施工箇所))));
+        }
+
+        [Fact]
         public void 保存は新しい工事では上書きを出さず_保存した工事なら上書き保存で計算書を書く()
         {
             var tag = 公ますを作る();
