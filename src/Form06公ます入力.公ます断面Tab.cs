@@ -263,7 +263,7 @@ namespace 精算システム_公ます
             //ReoGridControll作成&初期化
             var rg = new ReoGridControl()
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -395,7 +395,7 @@ namespace 精算システム_公ます
             //ReoGridControll作成&初期化
             var rg = new ReoGridControl()
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -517,7 +517,7 @@ namespace 精算システム_公ます
             //ReoGridControll作成&初期化
             var rg = new ReoGridControl()
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),

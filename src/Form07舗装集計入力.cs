@@ -351,9 +351,9 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid仮復旧面積 = new unvell.ReoGrid.ReoGridControl
             {
-                Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-                            | System.Windows.Forms.AnchorStyles.Right)),
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
+                            | System.Windows.Forms.AnchorStyles.Right,
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 68),
@@ -529,7 +529,7 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid路盤復旧 = new unvell.ReoGrid.ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 253),
@@ -697,9 +697,9 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid舗装復旧 = new unvell.ReoGrid.ReoGridControl
             {
-                Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-                            | System.Windows.Forms.AnchorStyles.Right)),
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
+                            | System.Windows.Forms.AnchorStyles.Right,
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 438),
@@ -907,9 +907,9 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid街きょ面積 = new unvell.ReoGrid.ReoGridControl
             {
-                Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-                            | System.Windows.Forms.AnchorStyles.Right)),
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
+                            | System.Windows.Forms.AnchorStyles.Right,
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 623),
@@ -1052,7 +1052,7 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid関連補修工事 = new unvell.ReoGrid.ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 808),
@@ -1123,7 +1123,7 @@ namespace 精算システム_公ます
         {
             unvell.ReoGrid.ReoGridControl reoGrid追加工種 = new unvell.ReoGrid.ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(496, 808),

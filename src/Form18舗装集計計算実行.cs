@@ -90,8 +90,8 @@ namespace 精算システム_公ます
 		{
 			unvell.ReoGrid.ReoGridControl rgc = new unvell.ReoGrid.ReoGridControl()
 			{
-				Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)),
-				BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+				Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right,
+				BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
 				ColumnHeaderContextMenuStrip = null,
 				LeadHeaderContextMenuStrip = null,
 				Location = new System.Drawing.Point(7, 4),
