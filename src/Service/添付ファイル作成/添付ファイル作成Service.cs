@@ -258,9 +258,10 @@ namespace 精算システム_公ます.Service.添付ファイル作成
                         foreach (var (value舗装集計, index舗装集計) in value.Value.舗装集計入力.舗装集計計算実行vm.計算DataList.Select(
                             (value舗装集計, index舗装集計) => (value舗装集計, index舗装集計)))
                         {
-                            var 地区名 = value.Value.舗装集計入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.地区名;
-                            var 舗装識別番号 = value.Value.舗装集計入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.舗装識別番号;
-                            var 舗装名称 = value.Value.舗装集計入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.舗装名称;
+                            var 舗装構成 = value.Value.舗装集計入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成;
+                            var 地区名 = 舗装構成.地区名;
+                            var 舗装識別番号 = 舗装構成.舗装識別番号;
+                            var 舗装名称 = 舗装構成.舗装名称;
 
                             var 仮復旧面積 = value舗装集計.計算諸元List.Where(a => a.タイプ == "仮復旧面積合計").Select(a => a.計算値)
                                 .FirstOrDefault();
@@ -283,9 +284,10 @@ namespace 精算システム_公ます.Service.添付ファイル作成
                         foreach (var (value舗装集計, index舗装集計) in value.Value.本復旧単独入力.舗装集計計算実行vm.計算DataList.Select(
                             (value舗装集計, index舗装集計) => (value舗装集計, index舗装集計)))
                         {
-                            var 地区名 = value.Value.本復旧単独入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.地区名;
-                            var 舗装識別番号 = value.Value.本復旧単独入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.舗装識別番号;
-                            var 舗装名称 = value.Value.本復旧単独入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成.舗装名称;
+                            var 舗装構成 = value.Value.本復旧単独入力.舗装集計入力DataModelList.Where(a => a.舗装構成 != null).ElementAt(index舗装集計).舗装構成;
+                            var 地区名 = 舗装構成.地区名;
+                            var 舗装識別番号 = 舗装構成.舗装識別番号;
+                            var 舗装名称 = 舗装構成.舗装名称;
 
                             var 仮復旧面積 =
                                 value舗装集計.計算諸元List.Where(a => a.タイプ == "仮復旧面積合計").Select(a => a.計算値).FirstOrDefault();
