@@ -845,12 +845,12 @@ namespace 精算システム_公ます
             // 選択中のシート、セルを取得
             ReoGridControl sheet;
             CellPosition pos;
-            if (tb桝.TabPages[0].Controls["rg桝全体"].Focused)
+            if (tb桝.TabPages[0].Controls["rg桝全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb桝.TabPages[0].Controls["rg桝全体"];
                 pos = sheet.CurrentWorksheet.FocusPos;
             }
-            else if (tb取付管.TabPages[0].Controls["rg取付管全体"].Focused)
+            else if (tb取付管.TabPages[0].Controls["rg取付管全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb取付管.TabPages[0].Controls["rg取付管全体"];
                 pos = sheet.CurrentWorksheet.FocusPos;
@@ -939,12 +939,12 @@ namespace 精算システム_公ます
         {
             // 選択セルを求める（単価の選択を閉じた後はフォーカスが戻らないことがあるので先に求める）
             ReoGridControl sheet;
-            if (tb桝.TabPages[0].Controls["rg桝全体"].Focused)
+            if (tb桝.TabPages[0].Controls["rg桝全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb桝.TabPages[0].Controls["rg桝全体"];
                 var pos = sheet.CurrentWorksheet.FocusPos;
             }
-            else if (tb取付管.TabPages[0].Controls["rg取付管全体"].Focused)
+            else if (tb取付管.TabPages[0].Controls["rg取付管全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb取付管.TabPages[0].Controls["rg取付管全体"];
                 var pos = sheet.CurrentWorksheet.FocusPos;
@@ -1009,12 +1009,12 @@ namespace 精算システム_公ます
         {
             // 選択セルを求める（単価の選択を閉じた後はフォーカスが戻らないことがあるので先に求める）
             ReoGridControl sheet;
-            if (tb桝.TabPages[0].Controls["rg桝全体"].Focused)
+            if (tb桝.TabPages[0].Controls["rg桝全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb桝.TabPages[0].Controls["rg桝全体"];
                 var pos = sheet.CurrentWorksheet.FocusPos;
             }
-            else if (tb取付管.TabPages[0].Controls["rg取付管全体"].Focused)
+            else if (tb取付管.TabPages[0].Controls["rg取付管全体"]?.Focused == true)
             {
                 sheet = (ReoGridControl)tb取付管.TabPages[0].Controls["rg取付管全体"];
                 var pos = sheet.CurrentWorksheet.FocusPos;

@@ -244,6 +244,27 @@ namespace 精算システム_公ます.Tests
                 form.Close();
             }
             Assert.Contains(new 計算実行Service().CreateViewModel(tag).ます全体計算vm.材料List, a => a.単価 == "T03051" && decimal.Parse(a.清算値) == 5m);
+
+            // 桝の断面がない公ますでも、取付管の表で追加・全単価から追加・削除ができる
+            using (var form = 開く(公ますを作る(変更: d => d.公ます断面List.Clear())))
+            {
+                var grid = 部品<ReoGridControl>(form, "rg取付管全体");
+                var ws = grid.CurrentWorksheet;
+                void メニュー(string 名前) { grid.Focus(); grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == 名前).PerformClick(); }
+                int 行数() => Enumerable.Range(1, ws.RowCount - 1).Count(i => new[] { "T03051", "T03046" }.Contains(ws.Cells[i, 8].Data as string));
+
+                foreach (var (menu, civil) in new[] { ("材料追加", "CIVIL-03-051"), ("全単価から追加", "CIVIL-03-046") })
+                {
+                    開いたら<Form16単価の選択>(f => 単価を選ぶ(f, civil));
+                    開いたら<Form22数量入力>(f => { 部品<TextBox>(f, "tx数量").Text = "5"; 押す(f, "btOK"); });
+                    メニュー(menu);
+                }
+                Assert.Equal(2, 行数());
+                ws.SelectRows(行番号(ws, a => a.単価 == "T03051"), 1);
+                メニュー("材料削除");
+                Assert.Equal(1, 行数());
+                form.Close();
+            }
         }
 
         [Fact]
