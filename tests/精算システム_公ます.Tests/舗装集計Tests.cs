@@ -117,6 +117,27 @@ namespace 精算システム_公ます.Tests
                 var 二つ目 = シート(form, "rg_計算実行_1");
                 Assert.Equal(6m, 値(二つ目[行(二つ目, "T13110"), 3]));
             }
+
+            // 表基層が ILB・無筋 Co・有筋 Co の舗装：影響範囲部の無筋 Co の処分（T05003）と有筋 Co の処分（T05005）の清算値は、どちらも残る
+            var tag3 = 入力を作る(false, 1, dm =>
+            {
+                入力する(dm, 6);
+                var 構成 = new Model.ViewModel.舗装構成.舗装構成DataModel { 表層1_名称CODE = "P05", 表層1_厚 = "60", 基層1_名称CODE = "P03", 基層1_厚 = "100", 基層2_名称CODE = "P04", 基層2_厚 = "100", 路盤1_名称CODE = "P07", 路盤1_厚 = "150" };
+                dm.舗装構成.舗装構成_本復旧 = dm.舗装構成.舗装構成_仮復旧_路盤先行なし = dm.舗装構成.舗装構成_仮復旧_路盤先行あり = dm.舗装構成.舗装構成_委託復旧 = dm.舗装構成.舗装構成_現況舗装 = 構成;
+            });
+            using (var form = new Form18舗装集計計算実行(tag3, 舗装入力画面.Mode.舗装集計))
+            {
+                var シート = 計算実行シート(form);
+                シート.Cells[破砕工の行(シート, "T05003"), 4].Data = "2";
+                シート.Cells[破砕工の行(シート, "T05005"), 4].Data = "3";
+                form.Show();
+                form.Close();
+            }
+            using (var form = new Form18舗装集計計算実行(tag3, 舗装入力画面.Mode.舗装集計))
+            {
+                var シート = 計算実行シート(form);
+                Assert.Equal((2m, 3m), (値(シート[破砕工の行(シート, "T05003"), 4]), 値(シート[破砕工の行(シート, "T05005"), 4])));
+            }
         }
 
         [Fact]
@@ -198,6 +219,9 @@ namespace 精算システム_公ます.Tests
 
         private static int 行(Worksheet sheet, string 単価) =>
             Enumerable.Range(0, sheet.RowCount).First(i => (sheet.Cells[i, 0].Tag as 計算実行GridRowTag)?.Data?.単価 == 単価);
+
+        private static int 破砕工の行(Worksheet sheet, string 単価) =>
+            Enumerable.Range(0, sheet.RowCount).First(i => sheet.Cells[i, 0].Tag is 計算実行GridRowTag t && t.Data?.TypeName == "影響範囲部_舗装版破砕工" && t.Data.単価 == 単価);
 
         private static decimal 値(object data) => data.ConvertToString().ConvertToDecimal();
     }

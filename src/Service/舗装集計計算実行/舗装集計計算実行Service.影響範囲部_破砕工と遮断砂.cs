@@ -247,7 +247,7 @@ namespace 精算システム_公ます.Service.舗装集計計算実行
                 {
                     ret.Add(new 影響範囲部_舗装版破砕工
                     {
-                        Key = 計算Key.本復旧_Co処分_Co有筋,
+                        Key = 計算Key.本復旧_Co処分_Co無筋,
                         タイプ = "Co処分",
                         計算式_文字 = "アスコン等処分工＝Coこわし量",
                         計算式_数式 = string.Empty,
