@@ -331,6 +331,32 @@ namespace 精算システム_公ます.Tests
         }
 
         [Fact]
+        public void 全て上書きは街きょの行も断面ごとに自分の行を書き直す()
+        {
+            var tag = 公ますを作る(管路面: 2);
+            new Service.入力.入力画面Service().ContextMenu_追加(new 入力ListViewTag(tag.Key, 入力画面種別.公ます, 入力ListViewTag.LevelEnum.小項目, "", 0, 入力ListViewTag.公ます中項目Enum.取付管));
+            var d = DataStore.入力情報_保存データ呼出()[tag.Key].公ます_詳細;
+            var 管2 = d.取付管断面List[1];
+            管2.路面状況CODE = 2; 管2.掘削延長 = "2.0"; 管2.掘削深_上流 = "1.0"; 管2.掘削深_下流 = "1.2"; 管2.舗装構成 = As舗装();
+            d.計算実行vm = new 計算実行Service().CreateViewModel(tag);
+            void 押して閉じる(string ボタン, bool 完了あり)
+            {
+                using (var f = new Form17舗装集計先の選択(tag))
+                {
+                    f.Show();
+                    void OK(Form m) => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    開いたら<Form>(m => { if (完了あり) 開いたら<Form>(OK, m2 => m2 != m && m2.Text == 公ますApplication.システム名); OK(m); }, m => m.Text == 公ますApplication.システム名);
+                    押す(f, ボタン);
+                }
+            }
+            押して閉じる("bt新規追加", false);
+            管2.掘削延長 = "3.0";
+            押して閉じる("bt全て上書き", true);
+            Assert.Equal(new[] { "公ますA 取-1 2.0", "公ますA 取-2 3.0" },
+                DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.SelectMany(a => a.舗装集計_街きょ面積DataModelList).Select(a => a.施工箇所 + " " + a.施工延長));
+        }
+
+        [Fact]
         public void 新規の舗装集計に追加は舗装の同じ断面を一つの箇所にまとめる()
         {
             var tag = 公ますを作る();

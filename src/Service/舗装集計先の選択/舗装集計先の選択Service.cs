@@ -274,6 +274,7 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 			var w街きょ_面積一覧List = new List<舗装集計_街きょ面積DataModel>();
 			foreach (var item in vmList.Where(a => a.路面状況CODE.Equals(2))) {
 				var dm = new 舗装集計_街きょ面積DataModel {
+					施工箇所 = $"{title} 取-{(item.Index + 1)}",
 					計算タイプ = "仮復旧部",
 					施工幅 = item.掘削幅,
 					施工延長 = item.掘削延長,
@@ -535,8 +536,11 @@ namespace 精算システム_公ます.Service.舗装集計先の選択 {
 						foreach (var value in w取_仮復旧面積s) {
 							仮復旧面積の上書き(w選択舗装集計.舗装集計_仮復旧面積DataModelList, value);
 						}
-						foreach (var (value, index) in w取_街きょ.Select((value, index) => (value, index))) {
-							w選択舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+						foreach (var value in w取_街きょ) {
+							var index = w選択舗装集計.舗装集計_街きょ面積DataModelList.FindIndex(a => a.施工箇所 == value.施工箇所);
+							if (index >= 0) {
+								w選択舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+							}
 						}
 					}
 				}
